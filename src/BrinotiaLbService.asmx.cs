@@ -359,6 +359,32 @@ namespace CommonService
         }
     }
 
+    public class Lbinterface_info {
+        public string opertype;
+
+        public string table;
+
+        public string[] Colname;
+
+        public string[] values;
+
+        public string[] wherecol;
+
+        public string[] wherecolval;
+
+        public string sql;
+
+        public string Succeed;
+    }
+
+    public class BrinotiaLb_return_info {
+        public string Succeed;
+
+        public string errormsg;
+
+        public string[] values;
+    }
+
     public class ServiceInstance {
         private sealed class Nested {
             internal static readonly ServiceInstance instance = new ServiceInstance();

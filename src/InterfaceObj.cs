@@ -1,14 +1,9 @@
 using System;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
-using Brinotia.A3Common.CommonUIP;
 using BPM.BusinessFacade.IC; 
 using System.Web ;
 using NG;
-using NG.UP.DataServices.DataAccess.Interface; 
-using NG.UP.DataServices.DataAccess.SqlServer ; 
-using NG.UP.DataServices.DataAccess.Oracle2005 ; 
-using NG.UP.DataServices.DataAccess.Oracle10g;
 using NG.Data;
 
 

@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Text;
+using System.Xml.Linq;
+using MySqlConnector;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CommonService.Tests
+{
+    /// <summary>
+    /// Calls the running site as a client does (SOAP 1.1) and puts rows straight into MariaDB.
+    /// </summary>
+    public static class Site
+    {
+        public static readonly XNamespace Ns = "http://tempuri.org/";
+
+        public static readonly string Var = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "var"));
+
+        private static readonly HttpClient Http = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:8080/"), Timeout = TimeSpan.FromMinutes(5) };
+
+        /// <summary>Posts method(parameters) to page and returns the method's result element.</summary>
+        public static XElement Call(string page, string method, params object[] parameters)
+        {
+            XElement call = new XElement(Ns + method);
+            for (int i = 0; i < parameters.Length; i += 2)
+            {
+                call.Add(new XElement(Ns + (string)parameters[i], parameters[i + 1]));
+            }
+            XNamespace soap = "http://schemas.xmlsoap.org/soap/envelope/";
+            string envelope = new XElement(soap + "Envelope", new XElement(soap + "Body", call)).ToString();
+            HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, page) { Content = new StringContent(envelope, Encoding.UTF8, "text/xml") };
+            request.Headers.Add("SOAPAction", "\"http://tempuri.org/" + method + "\"");
+            string answer = Http.SendAsync(request).Result.Content.ReadAsStringAsync().Result;
+            XElement result = XDocument.Parse(answer).Descendants(Ns + method + "Result").FirstOrDefault();
+            Assert.True(result != null, answer);
+            return result;
+        }
+
+        /// <summary>A string array as the site's SOAP takes it.</summary>
+        public static XElement[] Strings(params string[] values)
+        {
+            return values.Select(value => new XElement(Ns + "string", value)).ToArray();
+        }
+
+        public static void Sql(string sql, string database = "ng0001")
+        {
+            using (MySqlConnection connection = new MySqlConnection("Server=127.0.0.1;Port=3306;User ID=ng;Password=ng;Database=" + database))
+            {
+                connection.Open();
+                new MySqlCommand("SET sql_mode=ORACLE; " + sql, connection).ExecuteNonQuery();
+            }
+        }
+    }
+}
