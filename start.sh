@@ -37,11 +37,8 @@ dotnet build src/CommonService.csproj -nologo -v q
 pkill -f fastcgi-mono-server4 || true
 (cd var && nohup fastcgi-mono-server4 /socket=tcp:127.0.0.1:9000 \
     "/applications=/:$root/src/,/stubs:$root/stubs/Services/" > fastcgi.log 2>&1 &)
-if [ -f var/nginx.pid ] && kill -0 "$(cat var/nginx.pid)" 2>/dev/null; then
-    nginx -p "$root/var/" -c "$root/nginx.conf" -s reload
-else
-    nginx -p "$root/var/" -c "$root/nginx.conf"
-fi
+pkill -f "nginx -p .* -c .*/nginx.conf" && sleep 1 || true
+nginx -p "$root/var/" -c "$root/nginx.conf"
 
 for i in $(seq 1 60); do
     curl -sf -o /dev/null http://127.0.0.1:8080/BrinotiaLbService.asmx && break
