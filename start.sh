@@ -33,10 +33,11 @@ for sql in stubs/oracle.sql stubs/platform.sql db/schema.sql; do
 done
 
 dotnet build src/CommonService.csproj -nologo -v q
+dotnet build stubs/Services/Services.csproj -nologo -v q
 
 pkill -f fastcgi-mono-server4 || true
-(cd var && nohup fastcgi-mono-server4 /socket=tcp:127.0.0.1:9000 \
-    "/applications=/:$root/src/,/stubs:$root/stubs/Services/" > fastcgi.log 2>&1 &)
+(cd var && exec fastcgi-mono-server4 /socket=tcp:127.0.0.1:9000 \
+    "/applications=/:$root/src/,/stubs:$root/stubs/Services/" < /dev/null > fastcgi.log 2>&1) &
 pkill -f "nginx -p .* -c .*/nginx.conf" && sleep 1 || true
 nginx -p "$root/var/" -c "$root/nginx.conf"
 
