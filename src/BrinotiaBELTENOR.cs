@@ -1868,6 +1868,8 @@ namespace CommonService
         /// </summary>
         private static bool IsInsideFolder(string baseFolder, string path)
         {
+            baseFolder = baseFolder.Replace('\\', Path.DirectorySeparatorChar);
+            path = path.Replace('\\', Path.DirectorySeparatorChar);
             string root = Path.GetFullPath(baseFolder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             return Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase);
         }

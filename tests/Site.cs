@@ -25,11 +25,7 @@ namespace CommonService.Tests
         /// <summary>Posts method(parameters) to page and returns the method's result element.</summary>
         public static XElement Call(string page, string method, params object[] parameters)
         {
-            XElement call = new XElement(Ns + method);
-            for (int i = 0; i < parameters.Length; i += 2)
-            {
-                call.Add(new XElement(Ns + (string)parameters[i], parameters[i + 1]));
-            }
+            XElement call = new XElement(Ns + method, Fields(parameters));
             XNamespace soap = "http://schemas.xmlsoap.org/soap/envelope/";
             string envelope = new XElement(soap + "Envelope", new XElement(soap + "Body", call)).ToString();
             HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, page) { Content = new StringContent(envelope, Encoding.UTF8, "text/xml") };
@@ -40,18 +36,36 @@ namespace CommonService.Tests
             return result;
         }
 
+        /// <summary>Elements from name, value pairs.</summary>
+        public static XElement[] Fields(params object[] pairs)
+        {
+            return Enumerable.Range(0, pairs.Length / 2).Select(i => new XElement(Ns + (string)pairs[2 * i], pairs[2 * i + 1])).ToArray();
+        }
+
+        /// <summary>The values of one column of the rows of a result.</summary>
+        public static string[] Column(XElement result, string name)
+        {
+            return result.Descendants(Ns + name).Select(e => e.Value).ToArray();
+        }
+
         /// <summary>A string array as the site's SOAP takes it.</summary>
         public static XElement[] Strings(params string[] values)
         {
             return values.Select(value => new XElement(Ns + "string", value)).ToArray();
         }
 
-        public static void Sql(string sql, string database = "ng0001")
+        /// <summary>Runs sql (with @p0, @p1 ... for values) and returns the first column of the first row.</summary>
+        public static object Sql(string sql, params object[] values)
         {
-            using (MySqlConnection connection = new MySqlConnection("Server=127.0.0.1;Port=3306;User ID=ng;Password=ng;Database=" + database))
+            using (MySqlConnection connection = new MySqlConnection("Server=127.0.0.1;Port=3306;User ID=ng;Password=ng;Database=ng0001"))
             {
                 connection.Open();
-                new MySqlCommand("SET sql_mode=ORACLE; " + sql, connection).ExecuteNonQuery();
+                MySqlCommand command = new MySqlCommand("SET sql_mode=ORACLE; " + sql, connection);
+                for (int i = 0; i < values.Length; i++)
+                {
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                }
+                return command.ExecuteScalar();
             }
         }
     }

@@ -38,11 +38,24 @@ namespace NG.Data.DB
         public object Value { get; set; }
     }
 
+    public static class DbConvert
+    {
+        public static string ToSqlString(string value)
+        {
+            return value == null ? "null" : "'" + value.Replace("'", "''") + "'";
+        }
+
+        public static string ToSqlDateTime(DateTime value)
+        {
+            return "to_date('" + value.ToString("yyyy-MM-dd HH:mm:ss") + "','yyyy-mm-dd hh24:mi:ss')";
+        }
+    }
+
     public class DbHelper
     {
         private static readonly Regex CallPattern = new Regex(@"^\s*call\s+\[(\w+)\]\s*$", RegexOptions.IgnoreCase);
 
-        private static readonly Regex DeleteWithoutFrom = new Regex(@"\bdelete\s+(?!from\b)", RegexOptions.IgnoreCase);
+        private static readonly Regex DeleteWithoutFrom = new Regex(@"\bdelete(?!\s+from\b)\s+", RegexOptions.IgnoreCase);
 
         public static int ExecuteNonQuery(string connString, string sql, params NGDataParameter[] parameters)
         {
@@ -98,7 +111,17 @@ namespace NG.Data.DB
                             added.MySqlDbType = parameter.DbType == NGDbType.Binary ? MySqlDbType.LongBlob : MySqlDbType.Decimal;
                         }
                     }
-                    T result = work(command);
+                    T result;
+                    try
+                    {
+                        result = work(command);
+                    }
+                    catch (MySqlException)
+                    {
+                        // a failed batch leaves no transaction open on the pooled connection
+                        new MySqlCommand("rollback", connection).ExecuteNonQuery();
+                        throw;
+                    }
                     for (int i = 0; i < parameters.Length; i++)
                     {
                         if (parameters[i].Direction != ParameterDirection.Input)

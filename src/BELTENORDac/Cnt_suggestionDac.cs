@@ -1,0 +1,49 @@
+using System;
+using A3.A3Common.BrinotiaCommonUIP;
+using BrinotiaBELTENOR.Entity;
+using NG.Data.DB;
+
+namespace Brinotia.BELTENORDac
+{
+    public class Cnt_suggestionDac
+    {
+        /// <summary>
+        /// 合同状态: 已生效
+        /// </summary>
+        private const string EffectiveState = "1";
+
+        /// <summary>
+        /// 记录合同生效通知(合同、通知人、时间、意见), 并将 cnt_m 中的合同置为生效
+        /// </summary>
+        public BaseReturn contractEffective(Cnt_suggestionDataEntity cnt_suggestion)
+        {
+            BaseReturn result = new BaseReturn();
+            NGDataParameter[] parameters =
+            {
+                new NGDataParameter("bill_no", cnt_suggestion.Bill_no),
+                new NGDataParameter("emp", cnt_suggestion.Emp),
+                new NGDataParameter("dt", cnt_suggestion.Dt),
+                new NGDataParameter("opinion", cnt_suggestion.Opinion),
+                new NGDataParameter("sta", EffectiveState)
+            };
+            try
+            {
+                string connString = new BrinotiaPubConnBuilder().GetCurrentDefaultConnString();
+                if (DbHelper.ExecuteNonQuery(connString, "update cnt_m set sta = @sta where bill_no = @bill_no", parameters) == 0)
+                {
+                    result.Errcode = "1";
+                    result.Message = "合同不存在";
+                    return result;
+                }
+                DbHelper.ExecuteNonQuery(connString, "insert into cnt_suggestion (bill_no, emp, dt, opinion) values (@bill_no, @emp, @dt, @opinion)", parameters);
+                result.Success = 1;
+            }
+            catch (Exception ex)
+            {
+                result.Errcode = "2";
+                result.Message = ex.Message;
+            }
+            return result;
+        }
+    }
+}
