@@ -35,8 +35,9 @@ done
 dotnet build src/CommonService.csproj -nologo -v q
 dotnet build stubs/Services/Services.csproj -nologo -v q
 
-pkill -f fastcgi-mono-server4 || true
-(cd var && exec fastcgi-mono-server4 /socket=tcp:127.0.0.1:9000 \
+pkill -9 -f fastcgi-mono-server4 && while pgrep -f fastcgi-mono-server4 >/dev/null; do sleep 0.2; done
+rm -f /tmp/commonservice-fastcgi.sock
+(cd var && exec fastcgi-mono-server4 /socket=unix:/tmp/commonservice-fastcgi.sock \
     "/applications=/:$root/src/,/stubs:$root/stubs/Services/" < /dev/null > fastcgi.log 2>&1) &
 pkill -f "nginx -p .* -c .*/nginx.conf" && sleep 1 || true
 nginx -p "$root/var/" -c "$root/nginx.conf"

@@ -357,9 +357,9 @@ namespace CommonService
       
 
         [WebMethod(Description = "上传合同附件到ftp目录下")]
-        public BrinotiaBELTENOR.Entity.BaseReturn uploadAsr(string code, string user_name, string contractdoc)
+        public global::BrinotiaBELTENOR.Entity.BaseReturn uploadAsr(string code, string user_name, string contractdoc)
         {
-            BrinotiaBELTENOR.Entity.BaseReturn re = new BrinotiaBELTENOR.Entity.BaseReturn();
+            global::BrinotiaBELTENOR.Entity.BaseReturn re = new global::BrinotiaBELTENOR.Entity.BaseReturn();
             Cnt_suggestionDac cntSugg = new Cnt_suggestionDac();
             re = cntSugg.uploadAsr(code, user_name, contractdoc);
             return re;
@@ -372,7 +372,7 @@ namespace CommonService
             string mainContractID, string mainContractName, string time, string writeUnitID,
             string writeDepID, string writer, string assumeUnit, string assumeDep, string ContractDoc)
         {
-            BrinotiaBELTENOR.Entity.BaseReturn re = new BrinotiaBELTENOR.Entity.BaseReturn();
+            global::BrinotiaBELTENOR.Entity.BaseReturn re = new global::BrinotiaBELTENOR.Entity.BaseReturn();
             ContractResponse cr = new ContractResponse();
             CommonService.LawWS.LawsysImpl lawWS = new CommonService.LawWS.LawsysImpl();
             cr = lawWS.contractManger(id, systemID, contracted, contractName, contractTypeID,

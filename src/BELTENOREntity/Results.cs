@@ -137,6 +137,8 @@ namespace BrinotiaBELTENOR.Entity
     public class ReturnCostGatherMsg : BaseReturn { }
     public class ReturnCostGather : BaseReturn { }
 
+    public class PigeData : BaseReturn { }
+
     public class GuidelineData : BaseReturn
     {
         public string Value { get; set; }

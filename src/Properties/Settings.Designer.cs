@@ -30,5 +30,41 @@ namespace CommonService.Properties {
                 return ((string)(this["CommonService_WebReferenceUuiaBrinotia_uuia"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        public string CommonService_WebReferenceHrBrinotia_hr {
+            get {
+                return ((string)(this["CommonService_WebReferenceHrBrinotia_hr"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        public string CommonService_RalroriaWS_RalroRia {
+            get {
+                return ((string)(this["CommonService_RalroriaWS_RalroRia"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        public string CommonService_LawWS_LawsysImpl {
+            get {
+                return ((string)(this["CommonService_LawWS_LawsysImpl"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        public string CommonService_localhostFileService_FileService {
+            get {
+                return ((string)(this["CommonService_localhostFileService_FileService"]));
+            }
+        }
     }
 }
