@@ -57,7 +57,12 @@ namespace CommonService.Tests
         /// <summary>Runs sql (with @p0, @p1 ... for values) and returns the first column of the first row.</summary>
         public static object Sql(string sql, params object[] values)
         {
-            using (MySqlConnection connection = new MySqlConnection("Server=127.0.0.1;Port=3306;User ID=ng;Password=ng;Database=ng0001"))
+            return SqlOn("ng0001", sql, values);
+        }
+
+        public static object SqlOn(string database, string sql, params object[] values)
+        {
+            using (MySqlConnection connection = new MySqlConnection("Server=127.0.0.1;Port=3306;User ID=ng;Password=ng;Database=" + database))
             {
                 connection.Open();
                 MySqlCommand command = new MySqlCommand("SET sql_mode=ORACLE; " + sql, connection);

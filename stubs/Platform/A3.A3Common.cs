@@ -1,5 +1,6 @@
 // Stand-in for the platform's connection builders (A3.A3Common): the accounts' connection strings,
 // read from the site's Web.config (connection string NG, appSettings DefaultAccount and DbPrefixName).
+using System;
 using System.Configuration;
 using MySqlConnector;
 
@@ -20,7 +21,9 @@ namespace A3.A3Common.CommonUIP
         public string GetClientDbConnectStr(string connString, string dbCode, string dbPrefixName)
         {
             MySqlConnectionStringBuilder builder = new MySqlConnectionStringBuilder(connString);
-            builder.Database = dbPrefixName + (string.IsNullOrEmpty(dbCode) ? GetDefaultAccount() : dbCode);
+            // dbCode: the account (0001) or its database (ng0001)
+            string database = string.IsNullOrEmpty(dbCode) ? GetDefaultAccount() : dbCode;
+            builder.Database = database.StartsWith(dbPrefixName, StringComparison.OrdinalIgnoreCase) ? database : dbPrefixName + database;
             return builder.ConnectionString;
         }
     }

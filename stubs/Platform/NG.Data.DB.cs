@@ -69,68 +69,81 @@ namespace NG.Data.DB
 
         public static DataTable GetDataTable(string connString, string sql, params NGDataParameter[] parameters)
         {
-            return Run(connString, sql, parameters, command =>
-            {
-                DataTable table = new DataTable();
-                using (MySqlDataReader reader = command.ExecuteReader())
-                {
-                    table.Load(reader);
-                }
-                return table;
-            });
+            return Run(connString, sql, parameters, ReadTable);
         }
 
-        private static T Run<T>(string connString, string sql, NGDataParameter[] parameters, Func<MySqlCommand, T> work)
+        internal static DataTable ReadTable(MySqlCommand command)
         {
-            using (MySqlConnection connection = new MySqlConnection(connString))
+            DataTable table = new DataTable();
+            using (MySqlDataReader reader = command.ExecuteReader())
             {
-                connection.Open();
-                using (MySqlCommand mode = new MySqlCommand("SET SESSION sql_mode='ORACLE'", connection))
+                table.Load(reader);
+            }
+            return table;
+        }
+
+        internal static MySqlConnection Connect(string connString)
+        {
+            MySqlConnection connection = new MySqlConnection(connString);
+            connection.Open();
+            using (MySqlCommand mode = new MySqlCommand("SET SESSION sql_mode='ORACLE'", connection))
+            {
+                mode.ExecuteNonQuery();
+            }
+            return connection;
+        }
+
+        internal static T Run<T>(string connString, string sql, NGDataParameter[] parameters, Func<MySqlCommand, T> work)
+        {
+            using (MySqlConnection connection = Connect(connString))
+            {
+                return Execute(connection, sql, parameters, work);
+            }
+        }
+
+        internal static T Execute<T>(MySqlConnection connection, string sql, NGDataParameter[] parameters, Func<MySqlCommand, T> work)
+        {
+            using (MySqlCommand command = new MySqlCommand(DeleteWithoutFrom.Replace(sql, "delete from "), connection))
+            {
+                Match call = CallPattern.Match(sql);
+                if (call.Success)
                 {
-                    mode.ExecuteNonQuery();
+                    command.CommandText = call.Groups[1].Value;
+                    command.CommandType = CommandType.StoredProcedure;
                 }
-                using (MySqlCommand command = new MySqlCommand(DeleteWithoutFrom.Replace(sql, "delete from "), connection))
+                parameters = parameters ?? new NGDataParameter[0];
+                if (parameters.Length > 0)
                 {
-                    Match call = CallPattern.Match(sql);
-                    if (call.Success)
-                    {
-                        command.CommandText = call.Groups[1].Value;
-                        command.CommandType = CommandType.StoredProcedure;
-                    }
-                    parameters = parameters ?? new NGDataParameter[0];
-                    if (parameters.Length > 0)
-                    {
-                        command.CommandText = command.CommandText.Replace("{0}", "@" + parameters[0].ParameterName);
-                    }
-                    foreach (NGDataParameter parameter in parameters)
-                    {
-                        MySqlParameter added = command.Parameters.AddWithValue("@" + parameter.ParameterName, parameter.Value ?? DBNull.Value);
-                        added.Direction = parameter.Direction;
-                        if (parameter.DbType.HasValue)
-                        {
-                            added.MySqlDbType = parameter.DbType == NGDbType.Binary ? MySqlDbType.LongBlob : MySqlDbType.Decimal;
-                        }
-                    }
-                    T result;
-                    try
-                    {
-                        result = work(command);
-                    }
-                    catch (MySqlException)
-                    {
-                        // a failed batch leaves no transaction open on the pooled connection
-                        new MySqlCommand("rollback", connection).ExecuteNonQuery();
-                        throw;
-                    }
-                    for (int i = 0; i < parameters.Length; i++)
-                    {
-                        if (parameters[i].Direction != ParameterDirection.Input)
-                        {
-                            parameters[i].Value = command.Parameters[i].Value;
-                        }
-                    }
-                    return result;
+                    command.CommandText = command.CommandText.Replace("{0}", "@" + parameters[0].ParameterName);
                 }
+                foreach (NGDataParameter parameter in parameters)
+                {
+                    MySqlParameter added = command.Parameters.AddWithValue("@" + parameter.ParameterName, parameter.Value ?? DBNull.Value);
+                    added.Direction = parameter.Direction;
+                    if (parameter.DbType.HasValue)
+                    {
+                        added.MySqlDbType = parameter.DbType == NGDbType.Binary ? MySqlDbType.LongBlob : MySqlDbType.Decimal;
+                    }
+                }
+                T result;
+                try
+                {
+                    result = work(command);
+                }
+                catch (MySqlException)
+                {
+                    // a failed batch leaves no transaction open on the pooled connection
+                    new MySqlCommand("rollback", connection).ExecuteNonQuery();
+                    throw;
+                }
+                for (int i = 0; i < parameters.Length; i++)
+                {
+                    if (parameters[i].Direction != ParameterDirection.Input)
+                    {
+                        parameters[i].Value = command.Parameters[i].Value;
+                    }
+                }
+                return result;
             }
         }
     }
