@@ -71,7 +71,7 @@ namespace CommonService.Tests
             Sql("delete from item_serial where itemno in ('TS1', 'TS2'); insert into item_serial values ('TS1', '1', 0), ('TS2', '0', 100)");
             XElement[] two = { new XElement(Ns + "DVO_SerialStru", Fields("ItemNo", "TS1", "Count", 2)), new XElement(Ns + "DVO_SerialStru", Fields("ItemNo", "TS2", "Count", 1)) };
             Assert.Equal(new[] { "TS1-000001", "TS1-000002", "TS2-000101" }, Column(Call(Page, "GetSerialNoByItem", "arr_serialstru", two, "interfaceObj", Login("0001")), "string"));
-            Assert.Equal(new[] { "TS1-000003" }, Column(Call(Page, "GetSerialNoByItem", "arr_serialstru", two.Take(1), "interfaceObj", Login("0001")), "string"));
+            Assert.Equal(new[] { "TS1-000003", "TS1-000004" }, Column(Call(Page, "GetSerialNoByItem", "arr_serialstru", two.Take(1), "interfaceObj", Login("0001")), "string"));
             Assert.Equal("1", Call(Page, "JudgeItemManagerBySerial", "orgcode", "1", "itemno", "TS1", "interfaceObj", Login("0001")).Value);
             Assert.Equal("0", Call(Page, "JudgeItemManagerBySerial", "orgcode", "1", "itemno", "TS2", "interfaceObj", Login("0001")).Value);
         }
