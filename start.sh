@@ -32,6 +32,8 @@ for sql in stubs/oracle.sql stubs/platform.sql db/schema.sql; do
     mariadb ng0001 < "$sql"
 done
 
+# The site looks up PsoftConfig\PsoftComData.xml under its root by a Windows path, here a file name
+ln -sfn PsoftConfig/PsoftComData.xml 'src/PsoftConfig\PsoftComData.xml'
 dotnet build src/CommonService.csproj -nologo -v q
 dotnet build stubs/Services/Services.csproj -nologo -v q
 

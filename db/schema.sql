@@ -50,7 +50,7 @@ CREATE TABLE IF NOT EXISTS eps (id VARCHAR2(50) PRIMARY KEY, eps_name VARCHAR2(2
 CREATE TABLE IF NOT EXISTS region (region VARCHAR2(50) PRIMARY KEY, regionname VARCHAR2(200));
 CREATE TABLE IF NOT EXISTS org (org_id VARCHAR2(50) PRIMARY KEY, org_name VARCHAR2(200));
 CREATE TABLE IF NOT EXISTS dept (ocode VARCHAR2(50) PRIMARY KEY, synchro_deptno VARCHAR2(50));
-CREATE TABLE IF NOT EXISTS secuser (logid VARCHAR2(50) PRIMARY KEY, u_name VARCHAR2(100));
+CREATE TABLE IF NOT EXISTS secuser (logid VARCHAR2(50) PRIMARY KEY, u_name VARCHAR2(100), keyinfo VARCHAR2(100), keystartdate DATE, keyenddate DATE);
 
 -- WBS、CBS、成本项
 CREATE TABLE IF NOT EXISTS bd_wbs (pc VARCHAR2(50), wbs_code VARCHAR2(50), description VARCHAR2(200), updatedatetime DATE);
@@ -96,3 +96,11 @@ CREATE TABLE IF NOT EXISTS p_form0000106462_m (code VARCHAR2(50) PRIMARY KEY, pc
 
 -- 档案: 归档文件
 CREATE TABLE IF NOT EXISTS file_pige_files (code VARCHAR2(50) PRIMARY KEY, bill_title VARCHAR2(200), source_code VARCHAR2(50), pigeroll_code VARCHAR2(50));
+
+-- 权限: USB身份验证
+CREATE TABLE IF NOT EXISTS security_users (name VARCHAR2(50) PRIMARY KEY, usb VARCHAR2(1));
+CREATE TABLE IF NOT EXISTS security_groupings (group_name VARCHAR2(50), user_name VARCHAR2(50));
+
+-- 自定义报表目录, 视频会议License
+CREATE TABLE IF NOT EXISTS report_level (code VARCHAR2(50) PRIMARY KEY, name VARCHAR2(200), parent_code VARCHAR2(50), userid VARCHAR2(50));
+CREATE TABLE IF NOT EXISTS visualmeeting_license (customer_key VARCHAR2(100) PRIMARY KEY, license VARCHAR2(500));

@@ -5,14 +5,11 @@ using System.Web.Services;
 using System.IO;
 using System.Data.SqlClient;
 using NG.Data.DB;
-using NG.Data.ExternalData;
 using Psoft.CommonDac;
 using Psoft.ReportFunc.Facade;
-using Psoft.FlowBaseDataInterface;
 using A3.A3Common.CommonUIP;
 using Psoft.DemoFacade.StorageManage;
 using BPM.BusinessFacade.IC;
-using Psoft.DemoEntity.StorageManage;
 using NG.UP.CustomCodingService.Facade;
 using BPM.DataEntity.InterfaceForA3;
 

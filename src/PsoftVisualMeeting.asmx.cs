@@ -8,7 +8,6 @@ using A3.A3Common.CommonUIP;
 using System.Data.SqlClient;
 using NG;
 using NG.Data.DB;
-using NG.Data.ExternalData;
 using NG.UP.DataServices;
 using Psoft.ReportFunc.Facade;
 

@@ -11,3 +11,7 @@ CREATE TABLE IF NOT EXISTS item_serial (itemno VARCHAR2(50) PRIMARY KEY, serial_
 
 -- 函数: 编码及其SQL(参数 @arg1, @arg2, ...)
 CREATE TABLE IF NOT EXISTS func_def (func_code VARCHAR2(50) PRIMARY KEY, func_sql VARCHAR2(4000));
+
+-- 短信: M3 与 C6 系统的待发短信
+CREATE TABLE IF NOT EXISTS m3_sms (bustype VARCHAR2(50), sender VARCHAR2(50), receiver VARCHAR2(50), context VARCHAR2(2000), func VARCHAR2(50), mobileno VARCHAR2(50));
+CREATE TABLE IF NOT EXISTS c6_sms (bustype VARCHAR2(50), tel VARCHAR2(50), username VARCHAR2(50), content VARCHAR2(2000), touser VARCHAR2(50), totel VARCHAR2(50), subtime VARCHAR2(50));

@@ -173,7 +173,7 @@ namespace CommonService.Tests
                 delete from wf_workflow_node_ele where workflow_code = 'TW1'; delete from secuser where logid = 'li'; delete from bg_pub_info_m where code = 'TN1';
                 insert into wf_workflow values ('TW1', '合同审批', '2026-12-01', 'li', 1); insert into wf_workflow_node values ('TW1', 'N1');
                 insert into wf_workflow_node_ele (workflow_code, workflow_node_code, workflow_nodeele_code, rec_dt) values ('TW1', 'N1', 'E1', '2026-12-01'), ('TW1', 'N1', 'E2', '2026-12-02');
-                insert into secuser values ('li', '李四');
+                insert into secuser (logid, u_name) values ('li', '李四');
                 insert into mail_m (code, workflow_code, workflow_node_code, workflow_nodeele_code, to_emp, read_flag)
                     values ('TM1', 'TW1', 'N1', 'E1', @p0, 0), ('TM2', 'TW1', 'N1', 'E2', @p0, 0);
                 insert into bg_pub_info_m (code, title, issuance_dt, rec_no) values ('TN1', '放假通知', '2026-12-01', @p0)", name);

@@ -18,6 +18,12 @@ namespace A3.A3Common.CommonUIP
             return ConfigurationManager.ConnectionStrings["NG"].ConnectionString;
         }
 
+        /// <summary>The connection string of an account (or its database).</summary>
+        public string GetConnectionString(string alias, bool isPub)
+        {
+            return GetClientDbConnectStr(GetDefaultConnectionString(), alias, DbcntConfigProvider.GetDbPrefixName());
+        }
+
         public string GetClientDbConnectStr(string connString, string dbCode, string dbPrefixName)
         {
             MySqlConnectionStringBuilder builder = new MySqlConnectionStringBuilder(connString);

@@ -29,6 +29,12 @@ namespace NG.Data.DB
             Direction = direction;
         }
 
+        public NGDataParameter(string parameterName, NGDbType dbType, int size, string sourceColumn)
+            : this(parameterName, null)
+        {
+            DbType = dbType;
+        }
+
         public string ParameterName { get; set; }
 
         public NGDbType? DbType { get; set; }
