@@ -108,13 +108,13 @@ namespace CommonService.Tests
         {
             Sql("delete from func_def where func_code in ('T_FIRST', 'T_ALL'); insert into func_def values ('T_FIRST', 'select @arg1'), ('T_ALL', @p0)",
                 "select " + string.Join(" || ',' || ", Enumerable.Range(1, 20).Select(i => "@arg" + i)));
+            Func<string, int, string> value = (code, n) => Call(Page, "GetFuncValue" + n,
+                new object[] { "as_byName", "0001", "as_func_code", code }.Concat(Enumerable.Range(1, n).SelectMany(i => new object[] { "arg" + i, "a" + i })).ToArray()).Value;
             for (int n = 1; n <= 20; n++)
             {
-                object[] call = new object[] { "as_byName", "0001", "as_func_code", "T_FIRST" }.Concat(Enumerable.Range(1, n).SelectMany(i => new object[] { "arg" + i, "a" + i })).ToArray();
-                Assert.Equal("a1", Call(Page, "GetFuncValue" + n, call).Value);
+                Assert.Equal("a1", value("T_FIRST", n));
             }
-            object[] all = new object[] { "as_byName", "0001", "as_func_code", "T_ALL" }.Concat(Enumerable.Range(1, 20).SelectMany(i => new object[] { "arg" + i, "a" + i })).ToArray();
-            Assert.Equal(string.Join(",", Enumerable.Range(1, 20).Select(i => "a" + i)), Call(Page, "GetFuncValue20", all).Value);
+            Assert.Equal(string.Join(",", Enumerable.Range(1, 20).Select(i => "a" + i)), value("T_ALL", 20));
         }
 
         [Fact]
