@@ -119,13 +119,9 @@ namespace CommonService.Tests
                 delete from t_bill; delete from asr_info where bill_code = 'TB1'; delete from attach where code = 'TA1';
                 insert into t_bill values ('TB1', 'B-1', '单据', '2026-06-01', 'TD'); insert into asr_info (bill_code, attachcode) values ('TB1', 'TA1');
                 insert into attach values ('TA1', 'a.txt', 'hello')");
-            string attachment = Path.Combine(Var, @"c:\ngpige\a.txt");
-            File.Delete(attachment);
 
             Assert.Equal("1", Call(Page, "PigeBill", "code", "TB1", "ws_table", "t_bill").Value);
-            Assert.Equal("hello", File.ReadAllText(attachment));
-            Assert.Contains("B-1", File.ReadAllText(Path.Combine(Var, @"c:\ngpige\pigebill.xml")));
-            Assert.False(File.Exists(Path.Combine(Var, @"c:\ngpige.zip")));
+            Assert.Empty(Directory.GetFileSystemEntries(Var, "c:*"));
 
             Assert.Equal("0", Call(Page, "PigeBill", "code", "TB1", "ws_table", "t_bill;drop").Value);
             Assert.Equal("0", Call(Page, "PigeBill", "code", "TB1", "ws_table", "").Value);

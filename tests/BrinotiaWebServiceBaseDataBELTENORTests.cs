@@ -24,12 +24,12 @@ namespace CommonService.Tests
         public BrinotiaWebServiceBaseDataBELTENORTests()
         {
             Sql(@"create table if not exists t_roll (code VARCHAR2(50), pc VARCHAR2(50), file_code VARCHAR2(50), file_name VARCHAR2(200), secret_level VARCHAR2(20));
-                delete from t_roll; delete from project_table where pc = 'TQ1'; delete from file_pige_files where code = 'TF1';
-                delete from asr_info where bill_code in ('TB9', 'TK9'); delete from attach where code in ('TA9', 'TA8');
-                insert into t_roll values ('TR1', 'TQ1', 'AJ-001', '案卷一', '秘密'); insert into project_table (pc, project_name, project_address) values ('TQ1', '归档项目', '上海');
-                insert into file_pige_files values ('TF1', '文件一', 'TB9', 'TR1');
-                insert into asr_info values ('TB9', 'TA9', 'b.txt', '备注'), ('TK9', 'TA8', 'c.txt', null);
-                insert into attach values ('TA9', 'b.txt', 'world'), ('TA8', 'c.txt', 'contract')");
+                delete from t_roll; delete from project_table where pc = 'TQ1'; delete from file_pige_files where code in ('TF1', 'TF2');
+                delete from asr_info where bill_code in ('TB9', 'TK9', 'TB7'); delete from attach where code in ('TA9', 'TA8', 'TA7');
+                insert into t_roll values ('TR1', 'TQ1', 'AJ-001', '案卷一', '秘密'), ('TR2', 'TQ1', 'AJ-002', '案卷二', '秘密'); insert into project_table (pc, project_name, project_address) values ('TQ1', '归档项目', '上海');
+                insert into file_pige_files values ('TF1', '文件一', 'TB9', 'TR1'), ('TF2', '文件二', 'TB7', 'TR2');
+                insert into asr_info values ('TB9', 'TA9', 'b.txt', '备注'), ('TK9', 'TA8', 'c.txt', null), ('TB7', 'TA7', 'd.txt', null);
+                insert into attach values ('TA9', 'b.txt', 'world'), ('TA8', 'c.txt', 'contract'), ('TA7', 'd.txt', 'second')");
         }
 
         [Fact]
@@ -64,6 +64,11 @@ namespace CommonService.Tests
                 Assert.Equal("world", new StreamReader(zip.GetEntry("b.txt").Open()).ReadToEnd());
                 XElement sip = XElement.Load(zip.GetEntry("sip-data.xml").Open());
                 Assert.Equal(new[] { "归档项目", "上海", "AJ-", "案卷一", "秘密", "AJ-", "文件一", "b.txt", "备注" }, sip.Descendants("Description").Elements().Select(e => e.Value));
+            }
+            Assert.Equal("1", Call(Page, "PigeBill", "code", "TR2", "ws_table", "t_roll", "userName", "tester").Element(Ns + "Success").Value);
+            using (ZipArchive zip = ZipFile.OpenRead(archived))
+            {
+                Assert.Equal(new[] { "d.txt", "sip-data.xml" }, zip.Entries.Select(e => e.FullName).OrderBy(name => name));
             }
 
             Assert.Equal("1", Call(Page, "PigeBill", "code", "", "ws_table", "t_roll", "userName", "tester").Element(Ns + "Errcode").Value);
