@@ -39,6 +39,8 @@ namespace CommonService.Tests
             XElement added = Oper("add", "PLb_mapped_wbs", columns, new[] { "1♀'w1'♀'一'", "2♀'w2'♀'二'" });
             Assert.Equal("1", added.Element(Ns + "Succeed").Value);
             Assert.Equal(new[] { "1♀w1♀一", "2♀w2♀二" }, Rows(Oper("query", "PLb_mapped_wbs", columns)));
+            Assert.Equal("插入数据失败!", Oper("add", "PLb_mapped_wbs", columns, new[] { "3♀'w3'♀'三'", "2♀'w2'♀'二'" }).Element(Ns + "errormsg").Value);
+            Assert.Equal(new[] { "1♀w1♀一", "2♀w2♀二" }, Rows(Oper("query", "PLb_mapped_wbs", columns)));
 
             Assert.Equal("1", Oper("modefied", "PLb_mapped_wbs", new[] { "name" }, new[] { "'新'" }, new[] { "id" }, new[] { "2" }).Element(Ns + "Succeed").Value);
             Assert.Equal(new[] { "2♀w2♀新" }, Rows(Oper("query", "PLb_mapped_wbs", columns, null, new[] { "id", "code" }, new[] { "2♀'w2'" })));
@@ -88,6 +90,9 @@ namespace CommonService.Tests
             int first = (int)Call(Page, "Of_GetTablePK", "table", "PLb_mapped_project", "count", 5);
             int second = (int)Call(Page, "Of_GetTablePK", "table", "PLb_mapped_project", "count", 3);
             Assert.Equal(first + 3, second);
+            int[] overlapping = Enumerable.Range(0, 30).AsParallel().WithDegreeOfParallelism(30)
+                .Select(i => (int)Call(Page, "Of_GetTablePK", "table", "PLb_mapped_project", "count", 1)).ToArray();
+            Assert.Equal(30, overlapping.Distinct().Count());
             Assert.Equal(-1, (int)Call(Page, "Of_GetTablePK", "table", "secuser", "count", 1));
         }
     }

@@ -18,7 +18,7 @@ namespace Brinotia.BELTENORDac
             parameters.Add(new NGDataParameter("code", costs.Bill_no));
             parameters.Add(new NGDataParameter("pc", costs.Pc));
             parameters.Add(new NGDataParameter("bill_dt", costs.Bill_dt));
-            string sql = "start transaction; insert into ays_act_m (code, rel_table, pc, bill_dt) values (@code, 'Brinotia-INS', @pc, @bill_dt);";
+            string sql = "begin insert into ays_act_m (code, rel_table, pc, bill_dt) values (@code, 'Brinotia-INS', @pc, @bill_dt);";
             AysCost[] lines = costs.Costs ?? new AysCost[0];
             for (int i = 0; i < lines.Length; i++)
             {
@@ -29,7 +29,7 @@ namespace Brinotia.BELTENORDac
             }
             try
             {
-                DbHelper.ExecuteNonQuery(new BrinotiaPubConnBuilder().GetCurrentDefaultConnString(), sql + " commit;", parameters.ToArray());
+                DbHelper.ExecuteNonQuery(new BrinotiaPubConnBuilder().GetCurrentDefaultConnString(), sql + " end;", parameters.ToArray());
                 return "1";
             }
             catch (Exception ex)

@@ -109,7 +109,9 @@ namespace NG.Data.DB
 
         internal static T Execute<T>(MySqlConnection connection, string sql, NGDataParameter[] parameters, Func<MySqlCommand, T> work)
         {
-            using (MySqlCommand command = new MySqlCommand(DeleteWithoutFrom.Replace(sql, "delete from "), connection))
+            // one command is one unit, as on Oracle: committed when it succeeds, rolled back when it fails
+            using (MySqlTransaction transaction = connection.BeginTransaction())
+            using (MySqlCommand command = new MySqlCommand(DeleteWithoutFrom.Replace(sql, "delete from "), connection, transaction))
             {
                 Match call = CallPattern.Match(sql);
                 if (call.Success)
@@ -131,17 +133,8 @@ namespace NG.Data.DB
                         added.MySqlDbType = parameter.DbType == NGDbType.Binary ? MySqlDbType.LongBlob : MySqlDbType.Decimal;
                     }
                 }
-                T result;
-                try
-                {
-                    result = work(command);
-                }
-                catch (MySqlException)
-                {
-                    // a failed batch leaves no transaction open on the pooled connection
-                    new MySqlCommand("rollback", connection).ExecuteNonQuery();
-                    throw;
-                }
+                T result = work(command);
+                transaction.Commit();
                 for (int i = 0; i < parameters.Length; i++)
                 {
                     if (parameters[i].Direction != ParameterDirection.Input)

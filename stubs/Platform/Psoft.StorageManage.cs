@@ -28,8 +28,8 @@ namespace Psoft.DemoFacade.StorageManage
             foreach (DVO_SerialStru serial in serials)
             {
                 long last = Convert.ToInt64(DbHelper.SessionScalar(
-                    "start transaction; insert into item_serial (itemno, last_no) values (@itemno, 0) on duplicate key update last_no = last_no;" +
-                    " update item_serial set last_no = last_no + @count where itemno = @itemno; select last_no from item_serial where itemno = @itemno; commit;",
+                    "insert into item_serial (itemno, last_no) values (@itemno, 0) on duplicate key update last_no = last_no;" +
+                    " update item_serial set last_no = last_no + @count where itemno = @itemno; select last_no from item_serial where itemno = @itemno",
                     new NGDataParameter("itemno", serial.ItemNo), new NGDataParameter("count", serial.Count)));
                 for (long number = last - serial.Count + 1; number <= last; number++)
                 {
