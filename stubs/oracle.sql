@@ -3,8 +3,13 @@
 SET sql_mode=ORACLE;
 DELIMITER //
 CREATE OR REPLACE FUNCTION to_date(text VARCHAR2, format VARCHAR2) RETURN DATE DETERMINISTIC AS
+  d DATE := CAST(REPLACE(text, '/', '-') AS DATETIME);
 BEGIN
-  RETURN CAST(REPLACE(text, '/', '-') AS DATETIME);
+  -- as on Oracle: an empty text is NULL, any other text that is not a date is an error
+  IF d IS NULL AND text <> '' THEN
+    SIGNAL SQLSTATE '22007' SET MESSAGE_TEXT = 'to_date: not a date';
+  END IF;
+  RETURN d;
 END;
 //
 DELIMITER ;

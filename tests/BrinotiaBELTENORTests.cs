@@ -55,6 +55,7 @@ namespace CommonService.Tests
             Assert.Contains("在建", Column(Call(Page, "GetProjectState"), "StateName"));
             XElement db = Call(Page, "GetProjectForDBByDate", "time", "2026-01-01").Descendants(Ns + "ProjectDB").Single(p => p.Element(Ns + "ProjectID").Value == "TP1");
             Assert.Equal(new[] { "TP1", "新项目", "一分公司", "东区", "华东", "25" }, db.Elements().Select(e => e.Value.Split('.')[0]));
+            Assert.StartsWith("select p.pc", Call(Page, "GetProjectForDBByDate", "time", "abc").Element(Ns + "Message").Value);
         }
 
         [Fact]
@@ -97,6 +98,8 @@ namespace CommonService.Tests
 
             Assert.Equal("1", Call(Page, "DeleteWFMessage", "code", expected).Element(Ns + "Success").Value);
             Assert.Null(Sql("select code from mail_m where code = @p0", expected));
+            message[3].Value = "not a date";
+            Assert.Equal("2", Call(Page, "InsertWFMessage", "wfmessageDataEntity", message).Element(Ns + "Errcode").Value);
         }
 
         [Fact]
