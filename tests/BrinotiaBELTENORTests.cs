@@ -160,6 +160,7 @@ namespace CommonService.Tests
             XElement unknown = Call(Page, "contractEffective", "cnt_suggestion", Fields("Bill_no", "TC-404", "Emp", "zhang", "Dt", Since));
             Assert.Equal("0", unknown.Element(Ns + "Success").Value);
             Assert.Equal("1", unknown.Element(Ns + "Errcode").Value);
+            Assert.Equal("2", Call(Page, "contractEffective").Element(Ns + "Errcode").Value);
         }
 
         [Fact]

@@ -20,16 +20,16 @@ namespace Brinotia.BELTENORDac
         public BaseReturn contractEffective(Cnt_suggestionDataEntity cnt_suggestion)
         {
             BaseReturn result = new BaseReturn();
-            NGDataParameter[] parameters =
-            {
-                new NGDataParameter("bill_no", cnt_suggestion.Bill_no),
-                new NGDataParameter("emp", cnt_suggestion.Emp),
-                new NGDataParameter("dt", cnt_suggestion.Dt),
-                new NGDataParameter("opinion", cnt_suggestion.Opinion),
-                new NGDataParameter("sta", EffectiveState)
-            };
             try
             {
+                NGDataParameter[] parameters =
+                {
+                    new NGDataParameter("bill_no", cnt_suggestion.Bill_no),
+                    new NGDataParameter("emp", cnt_suggestion.Emp),
+                    new NGDataParameter("dt", cnt_suggestion.Dt),
+                    new NGDataParameter("opinion", cnt_suggestion.Opinion),
+                    new NGDataParameter("sta", EffectiveState)
+                };
                 string connString = new BrinotiaPubConnBuilder().GetCurrentDefaultConnString();
                 if (DbHelper.ExecuteNonQuery(connString, "update cnt_m set sta = @sta where bill_no = @bill_no", parameters) == 0)
                 {
