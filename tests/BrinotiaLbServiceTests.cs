@@ -90,6 +90,8 @@ namespace CommonService.Tests
             int first = (int)Call(Page, "Of_GetTablePK", "table", "PLb_mapped_project", "count", 5);
             int second = (int)Call(Page, "Of_GetTablePK", "table", "PLb_mapped_project", "count", 3);
             Assert.Equal(first + 3, second);
+            // The trace appends only to a file that exists; overlapping appends would collide on it
+            File.Delete(Path.Combine(Var, "d:\\PLB_Trace\\sqlTraceLog.txt"));
             int[] overlapping = Enumerable.Range(0, 30).AsParallel().WithDegreeOfParallelism(30)
                 .Select(i => (int)Call(Page, "Of_GetTablePK", "table", "PLb_mapped_project", "count", 1)).ToArray();
             Assert.Equal(30, overlapping.Distinct().Count());
