@@ -1,9 +1,12 @@
 namespace CommonService
 {
     using System;
+    using System.Collections.Generic;
     using System.ComponentModel;
     using System.Data;
     using System.IO;
+    using System.Linq;
+    using System.Text.RegularExpressions;
     using System.Web.Services;
 
     [System.Web.Services.WebServiceBindingAttribute(ConformsTo = System.Web.Services.WsiProfiles.BasicProfile1_1)]
@@ -17,6 +20,10 @@ namespace CommonService
         private const string TraceFile = "d:\\PLB_Trace\\sqlTraceLog.txt";
 
         private static readonly char[] ValueSeparator = new char[] { '♀' };
+
+        private static readonly object TraceLock = new object();
+
+        private static readonly Regex ColumnName = new Regex(@"^\s*\w+\s*$");
 
         public string Of_GetInteFaceTable() {
             string tables = DefaultInterfaceTables;
@@ -38,6 +45,7 @@ namespace CommonService
             }
             FileInfo file = new FileInfo(TraceFile);
             if (file.Exists) {
+                lock (TraceLock)
                 using (StreamWriter writer = file.AppendText()) {
                     writer.WriteLine("接口可以操作的表:" + tables);
                 }
@@ -53,12 +61,13 @@ namespace CommonService
             if (add_info.Colname == null) {
                 return "参数colname没有设置列名!";
             }
-            if (add_info.values == null) {
+            if (add_info.values == null || add_info.values.Length == 0) {
                 return "参数values没有设置列对应的值!";
             }
             string columns = string.Join(",", add_info.Colname);
+            List<NG.Data.DB.NGDataParameter> parameters = new List<NG.Data.DB.NGDataParameter>();
             for (int i = 0; i < values.Length; i++) {
-                values[i] = string.Join(",", values[i].Split(ValueSeparator));
+                values[i] = string.Join(",", values[i].Split(ValueSeparator).Select(value => Of_AddParameter(parameters, value)));
                 if (i == 0) {
                     sql = "insert into " + table + "(" + columns + ") values(" + values[i] + ")";
                 } else {
@@ -67,7 +76,7 @@ namespace CommonService
             }
             string errmsg = "";
             Brinotia.BELTENORDac.DBExcuter excuter = new Brinotia.BELTENORDac.DBExcuter();
-            if (!excuter.UpdateSqlData(sql)) {
+            if (!excuter.UpdateSqlData(sql, parameters.ToArray())) {
                 add_info.Succeed = "插入数据失败!";
             }
             if (add_info.Succeed.Length > 0) {
@@ -82,6 +91,7 @@ namespace CommonService
             string sql = "";
             updateinfo.Succeed = "";
             string table = updateinfo.table;
+            List<NG.Data.DB.NGDataParameter> parameters = new List<NG.Data.DB.NGDataParameter>();
             if (updateinfo.Colname == null || updateinfo.Colname.Length == 0) {
                 return "参数colname没有设置列名!";
             }
@@ -93,22 +103,22 @@ namespace CommonService
                 string statement = "";
                 for (int j = 0; j < updateinfo.Colname.Length; j++) {
                     if (j == 0) {
-                        statement = updateinfo.Colname[j] + "=" + rowValues[j];
+                        statement = updateinfo.Colname[j] + "=" + Of_AddParameter(parameters, rowValues[j]);
                     } else {
-                        statement = statement + "," + updateinfo.Colname[j] + "=" + rowValues[j];
+                        statement = statement + "," + updateinfo.Colname[j] + "=" + Of_AddParameter(parameters, rowValues[j]);
                     }
                 }
                 statement = "update  " + table + " set " + statement;
                 if (updateinfo.wherecolval != null) {
-                    if (updateinfo.wherecolval.Length > 0 && updateinfo.wherecolval.Length >= i) {
+                    if (updateinfo.wherecolval.Length > 0 && updateinfo.wherecolval.Length > i) {
                         string whereValue = updateinfo.wherecolval[i];
                         if (whereValue.Length > 0) {
                             string[] whereValues = whereValue.Split(ValueSeparator);
                             for (int k = 0; k < updateinfo.wherecol.Length; k++) {
                                 if (k == 0) {
-                                    statement = statement + " where " + updateinfo.wherecol[k] + "=" + whereValues[k];
+                                    statement = statement + " where " + updateinfo.wherecol[k] + "=" + Of_AddParameter(parameters, whereValues[k]);
                                 } else {
-                                    statement = statement + " and " + updateinfo.wherecol[k] + "=" + whereValues[k];
+                                    statement = statement + " and " + updateinfo.wherecol[k] + "=" + Of_AddParameter(parameters, whereValues[k]);
                                 }
                             }
                         }
@@ -118,7 +128,7 @@ namespace CommonService
             }
             string errmsg = "";
             Brinotia.BELTENORDac.DBExcuter excuter = new Brinotia.BELTENORDac.DBExcuter();
-            if (!excuter.UpdateSqlData(sql)) {
+            if (!excuter.UpdateSqlData(sql, parameters.ToArray())) {
                 updateinfo.Succeed = "更新数据失败!";
                 errmsg = excuter.LastError;
             }
@@ -135,6 +145,7 @@ namespace CommonService
             string table = updateinfo.table;
             string deleteSql = "delete from  " + table;
             string sql = deleteSql;
+            List<NG.Data.DB.NGDataParameter> parameters = new List<NG.Data.DB.NGDataParameter>();
             if (updateinfo.wherecolval != null) {
                 if (updateinfo.wherecolval.Length > 0) {
                     for (int i = 0; i < updateinfo.wherecolval.Length; i++) {
@@ -144,9 +155,9 @@ namespace CommonService
                             string[] whereValues = whereValue.Split(ValueSeparator);
                             for (int j = 0; j < updateinfo.wherecol.Length; j++) {
                                 if (j == 0) {
-                                    condition = condition + updateinfo.wherecol[j] + "=" + whereValues[j];
+                                    condition = condition + updateinfo.wherecol[j] + "=" + Of_AddParameter(parameters, whereValues[j]);
                                 } else {
-                                    condition = condition + " and " + updateinfo.wherecol[j] + "=" + whereValues[j];
+                                    condition = condition + " and " + updateinfo.wherecol[j] + "=" + Of_AddParameter(parameters, whereValues[j]);
                                 }
                             }
                             if (sql == deleteSql) {
@@ -160,7 +171,7 @@ namespace CommonService
             }
             string errmsg = "";
             Brinotia.BELTENORDac.DBExcuter excuter = new Brinotia.BELTENORDac.DBExcuter();
-            if (!excuter.UpdateSqlData(sql)) {
+            if (!excuter.UpdateSqlData(sql, parameters.ToArray())) {
                 updateinfo.Succeed = "删除数据失败!";
                 errmsg = excuter.LastError;
             }
@@ -185,6 +196,7 @@ namespace CommonService
             }
             string columns = string.Join(",", updateinfo.Colname);
             string statement = "select " + columns + " from " + table + " ";
+            List<NG.Data.DB.NGDataParameter> parameters = new List<NG.Data.DB.NGDataParameter>();
             if (updateinfo.wherecolval != null) {
                 if (updateinfo.wherecolval.Length > 0) {
                     string whereValue = updateinfo.wherecolval[0];
@@ -192,9 +204,9 @@ namespace CommonService
                         string[] whereValues = whereValue.Split(ValueSeparator);
                         for (int i = 0; i < updateinfo.wherecol.Length; i++) {
                             if (i == 0) {
-                                statement = statement + "where " + updateinfo.wherecol[i] + "=" + whereValues[i];
+                                statement = statement + "where " + updateinfo.wherecol[i] + "=" + Of_AddParameter(parameters, whereValues[i]);
                             } else {
-                                statement = statement + " and " + updateinfo.wherecol[i] + "=" + whereValues[i];
+                                statement = statement + " and " + updateinfo.wherecol[i] + "=" + Of_AddParameter(parameters, whereValues[i]);
                             }
                         }
                     }
@@ -204,7 +216,7 @@ namespace CommonService
             Brinotia.BELTENORDac.DBExcuter excuter = new Brinotia.BELTENORDac.DBExcuter();
             DataTable data;
             try {
-                data = excuter.GetSqlData(sql);
+                data = excuter.GetSqlData(sql, parameters.ToArray());
                 if (data == null) {
                     result.Succeed = "0";
                     result.errormsg = "读取数据SQL失败!";
@@ -286,6 +298,11 @@ namespace CommonService
                 result.errormsg = "参数table指定的表在此接口函数中没有操作权限!";
                 return result;
             }
+            if (!(info.Colname ?? new string[0]).Concat(info.wherecol ?? new string[0]).All(ColumnName.IsMatch)) {
+                result.Succeed = "0";
+                result.errormsg = "参数中的列名不合法";
+                return result;
+            }
             switch (opertype) {
                 case "add":
                     result.errormsg = Of_AddData(info);
@@ -310,6 +327,21 @@ namespace CommonService
             return result;
         }
 
+        /// <summary>
+        /// 值(SQL常量: '文本', 数字或null)作为参数加入parameters, 返回参数标记
+        /// </summary>
+        private static string Of_AddParameter(List<NG.Data.DB.NGDataParameter> parameters, string value) {
+            string text = value.Trim();
+            object parameter = text;
+            if (text.Length > 1 && text.StartsWith("'") && text.EndsWith("'")) {
+                parameter = text.Substring(1, text.Length - 2).Replace("''", "'");
+            } else if (text.ToLower() == "null") {
+                parameter = null;
+            }
+            parameters.Add(new NG.Data.DB.NGDataParameter("p" + parameters.Count, parameter));
+            return "@p" + (parameters.Count - 1);
+        }
+
         public void Of_SetTraceFile(string opertype, string sql, string Succeedstatus, string errmsg) {
             DirectoryInfo directory = new DirectoryInfo(TraceDirectory);
             if (!directory.Exists) {
@@ -330,6 +362,7 @@ namespace CommonService
                     opertype = "-------------查询数据接口函数Of_GetData跟踪的sql语句----------------";
                     break;
             }
+            lock (TraceLock)
             using (StreamWriter writer = file.Exists ? file.AppendText() : file.CreateText()) {
                 writer.WriteLine(opertype);
                 writer.WriteLine("执行时间:" + DateTime.Now.ToString());

@@ -78,7 +78,7 @@ namespace CommonService
                 #endregion
 
                 //将错误信息返回给客户端
-                throw ex;
+                throw;
             }
             #endregion
 

@@ -48,9 +48,21 @@ namespace CommonService.Tests
             Assert.Equal("1", Oper("del", "PLb_mapped_wbs", null, null, new[] { "id" }, new[] { "1" }).Element(Ns + "Succeed").Value);
             Assert.Equal(new[] { "2♀w2♀新" }, Rows(Oper("query", "PLb_mapped_wbs", columns)));
 
+            // values are parameters: plain text with a quote is kept as it is
+            Assert.Equal("1", Oper("add", "PLb_mapped_wbs", columns, new[] { "3♀w3♀O'Neil" }).Element(Ns + "Succeed").Value);
+            Assert.Equal("1", Oper("modefied", "PLb_mapped_wbs", new[] { "name" }, new[] { "it's" }, new[] { "code" }, new[] { "w3" }).Element(Ns + "Succeed").Value);
+            Assert.Equal(new[] { "3♀w3♀it's" }, Rows(Oper("query", "PLb_mapped_wbs", columns, null, new[] { "code" }, new[] { "w3" })));
+            Assert.Equal("1", Oper("del", "PLb_mapped_wbs", null, null, new[] { "code" }, new[] { "w3" }).Element(Ns + "Succeed").Value);
+            // a value row beyond the where rows updates without a condition
+            Assert.Equal("1", Oper("modefied", "PLb_mapped_wbs", new[] { "code" }, new[] { "'x'", "'w2'" }, new[] { "id" }, new[] { "2" }).Element(Ns + "Succeed").Value);
+            Assert.Equal(new[] { "2♀w2♀新" }, Rows(Oper("query", "PLb_mapped_wbs", columns)));
+            // overlapping calls share the trace file
+            Assert.All(Enumerable.Range(0, 20).AsParallel().WithDegreeOfParallelism(20).Select(i => Oper("query", "PLb_mapped_wbs", columns)).ToArray(),
+                result => Assert.Equal("1", result.Element(Ns + "Succeed").Value));
+
             string written = File.ReadAllText(trace).Substring(before);
             Assert.Contains("增加数据接口函数Of_AddData", written);
-            Assert.Contains("执行语句:update  PLb_mapped_wbs set name='新' where id=2;", written);
+            Assert.Contains("执行语句:update  PLb_mapped_wbs set name=@p0 where id=@p1;", written);
             Assert.Contains("删除数据接口函数Of_DeleteData", written);
             Assert.Contains("查询数据接口函数Of_GetData", written);
         }
@@ -64,6 +76,7 @@ namespace CommonService.Tests
             Assert.Equal("0", unknown.Element(Ns + "Succeed").Value);
             Assert.Equal("非法操作类型opertype:drop", unknown.Element(Ns + "errormsg").Value);
             Assert.Equal("插入数据失败!", Oper("add", "PLb_mapped_wbs", new[] { "no_such_column" }, new[] { "1" }).Element(Ns + "errormsg").Value);
+            Assert.Equal("参数values没有设置列对应的值!", Oper("add", "PLb_mapped_wbs", new[] { "id" }, new string[0]).Element(Ns + "errormsg").Value);
             Assert.Equal("读取数据SQL失败!", Oper("query", "PLb_mapped_wbs", new[] { "no_such_column" }).Element(Ns + "errormsg").Value);
             Assert.Equal("没有满足条件的记录", Oper("query", "PLb_mapped_wbs", new[] { "id" }, null, new[] { "id" }, new[] { "-1" }).Element(Ns + "errormsg").Value);
         }
@@ -90,8 +103,6 @@ namespace CommonService.Tests
             int first = (int)Call(Page, "Of_GetTablePK", "table", "PLb_mapped_project", "count", 5);
             int second = (int)Call(Page, "Of_GetTablePK", "table", "PLb_mapped_project", "count", 3);
             Assert.Equal(first + 3, second);
-            // The trace appends only to a file that exists; overlapping appends would collide on it
-            File.Delete(Path.Combine(Var, "d:\\PLB_Trace\\sqlTraceLog.txt"));
             int[] overlapping = Enumerable.Range(0, 30).AsParallel().WithDegreeOfParallelism(30)
                 .Select(i => (int)Call(Page, "Of_GetTablePK", "table", "PLb_mapped_project", "count", 1)).ToArray();
             Assert.Equal(30, overlapping.Distinct().Count());
