@@ -1866,7 +1866,7 @@ namespace CommonService
         /// <summary>
         /// 判断路径是否位于指定目录之内
         /// </summary>
-        private static bool IsInsideFolder(string baseFolder, string path)
+        internal static bool IsInsideFolder(string baseFolder, string path)
         {
             baseFolder = baseFolder.Replace('\\', Path.DirectorySeparatorChar);
             path = path.Replace('\\', Path.DirectorySeparatorChar);

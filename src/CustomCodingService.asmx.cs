@@ -73,7 +73,7 @@ namespace CommonService
             {
                 string code = BarCodeSr.CreateBarCode(RuleCode, nodes[i].InnerText);
                 if (code != string.Empty)
-                    sb.AppendFormat("<BarCodeValue key=\"{0}\">{1}</BarCodeValue>", nodes[i].InnerText, code);
+                    sb.AppendFormat("<BarCodeValue key=\"{0}\">{1}</BarCodeValue>", System.Security.SecurityElement.Escape(nodes[i].InnerText), code);
             }
             sb.Append("</BarCodeCreateResult>");
             return sb.ToString();
@@ -101,6 +101,10 @@ namespace CommonService
         [WebMethod]
         public CreateResult[] Test() 
         {
+            if (!HttpContext.Current.Request.IsLocal)
+            {
+                throw new Exception("Test只能在本机调用！");
+            }
             string BizTypeCode = "PMORD_SER";
             StringBuilder sb = new StringBuilder();
             sb.Append("<BarCodeCreateParm>");
@@ -192,7 +196,7 @@ namespace CommonService
             {
                 string bill = BarCodeSr.ParseBarCode(RuleCode, nodes[i].InnerText);
                 System.Diagnostics.Trace.WriteLine(bill, "每次单条条形码解析返回");
-                sb.AppendFormat(bill);
+                sb.Append(bill);
             }
             sb.Append("</BarCodeParseResult>");
 

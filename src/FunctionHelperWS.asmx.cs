@@ -1,3 +1,4 @@
+using System.Configuration;
 using System.Web;
 using System.Web.Services;
 using BPM.BusinessFacade.IC;
@@ -98,6 +99,10 @@ namespace CommonService
         [WebMethod(EnableSession = true, Description = "测试函数计算结果")]
         public string FunctionCalcTest()
         {
+            if (!HttpContext.Current.Request.IsLocal)
+            {
+                return "测试函数只能在本机调用!";
+            }
             //-- 函数名称,
             string functionName = "j_qmye";
 
@@ -163,7 +168,7 @@ namespace CommonService
 
             objectForA3.Product = "I6";
 
-            objectForA3.PubConnectString = "ConnectType=SqlClient;Server=10.0.19.25\\mj;Database=pubdb;User ID=sa;Password=<PASSWORD>";
+            objectForA3.PubConnectString = ConfigurationManager.AppSettings["FunctionCalcTestPubConnectString"];
 
             objectForA3.Pwd = "";
 
@@ -173,7 +178,7 @@ namespace CommonService
 
             objectForA3.UseID = "";
 
-            objectForA3.UserConnectString = "ConnectType=SqlClient;Server=10.0.19.25\\mj;Database=NG0026;User ID=sa;Password=<PASSWORD>";
+            objectForA3.UserConnectString = ConfigurationManager.AppSettings["FunctionCalcTestUserConnectString"];
 
             InterfaceObj obj = new InterfaceObj();
             obj.DBCode = "NG0026";

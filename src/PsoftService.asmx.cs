@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Web;
 using System.Web.Services;
 using System.IO;
+using System.Configuration;
 using System.Data.SqlClient;
 using NG.Data.DB;
 using Psoft.CommonDac;
@@ -74,6 +75,18 @@ namespace CommonService
                 if (!char.IsLetterOrDigit(c) && c != '_' && c != '.' && c != '$' && c != '#') return false;
             }
             return true;
+        }
+
+        /// <summary>
+        /// 连接串是否为Web.config中配置的连接串
+        /// </summary>
+        private static bool IsConfiguredConnection(string connString)
+        {
+            foreach (ConnectionStringSettings settings in ConfigurationManager.ConnectionStrings)
+            {
+                if (settings.ConnectionString == connString) return true;
+            }
+            return false;
         }
 
         [WebMethod(EnableSession = false, Description = "取数据")]
@@ -181,6 +194,7 @@ namespace CommonService
                 ReadDataWriteFile rdwFile = new ReadDataWriteFile(dbConnString);
 
                 fileName = fileDir + interfaceObj[i].FileName;
+                if (!BrinotiaBELTENOR.IsInsideFolder(fileDir, fileName)) return "0";
 
                 if (!IsSqlIdentifier(interfaceObj[i].BlobColName) || !IsSqlIdentifier(interfaceObj[i].TableName) || !IsSqlIdentifier(interfaceObj[i].KeyColName)) return "0";
 
@@ -215,7 +229,7 @@ namespace CommonService
             for (int i = 0; i < interfaceObj.Length; i++)
             {
                 fileName = fileDir + interfaceObj[i].FileName;
-                if (!System.IO.File.Exists(fileName)) return "0";
+                if (!BrinotiaBELTENOR.IsInsideFolder(fileDir, fileName) || !System.IO.File.Exists(fileName)) return "0";
                 if (!IsSqlIdentifier(interfaceObj[i].BlobColName) || !IsSqlIdentifier(interfaceObj[i].TableName) || !IsSqlIdentifier(interfaceObj[i].KeyColName)) return "0";
             }
 
@@ -268,7 +282,7 @@ namespace CommonService
             for (int i = 0; i < interfaceObj.Length; i++)
             {
                 retVal = fileDir + interfaceObj[i].FileName;
-                if (System.IO.File.Exists(retVal)) System.IO.File.Delete(retVal);
+                if (BrinotiaBELTENOR.IsInsideFolder(fileDir, retVal) && System.IO.File.Exists(retVal)) System.IO.File.Delete(retVal);
             }
 
             return "1";
@@ -291,6 +305,7 @@ namespace CommonService
 			string as_context, string as_func, string as_mobileno)
         {
             bool flag;
+            if (!IsConfiguredConnection(as_connectstring)) return "0";
 			M3_SMS obj = new M3_SMS(as_connectstring);
             flag = obj.Write_SMS_Comm(as_bustype, as_send, as_receiver,
                                   as_context, as_func, as_mobileno);
@@ -307,6 +322,7 @@ namespace CommonService
         public string Update_C6_SMS(string as_connectstring, string as_bustype, string smstel, string smsuser, string smscontent, string smstouser, string smstotel, string subtime)
         {
             bool flag;
+            if (!IsConfiguredConnection(as_connectstring)) return "0";
             M3_SMS obj = new M3_SMS(as_connectstring);
             flag = obj.Write_SMS_C6(as_bustype, smstel, smsuser,smscontent, smstouser, smstotel, subtime);
             if (flag)

@@ -81,8 +81,8 @@ namespace CommonService.Tests
             const string refused = "Server=127.0.0.1;Port=1;User ID=ng;Password=ng;Database=ng0001";
             Assert.Equal("0", Call(Page, "Update_M3_SMS", "as_connectstring", refused, "as_bustype", "TPS", "as_send", "", "as_receiver", "", "as_context", "", "as_func", "", "as_mobileno", "").Value);
             c6[1] = refused;
-            Assert.NotEqual("1", Call(Page, "Update_C6_SMS", c6).Value);
-            Assert.NotEmpty(Call(Page, "Update_C6_SMS", c6).Value);
+            // a connection string that Web.config does not hold is not tried
+            Assert.Equal("0", Call(Page, "Update_C6_SMS", c6).Value);
         }
 
         [Fact]
