@@ -17,6 +17,11 @@ namespace CommonService
     [System.ComponentModel.ToolboxItem(false)]
     public class BrinotiaBELTENOR : System.Web.Services.WebService
     {
+        /// <summary>
+        /// 单据归档共用c:\ngpige目录和c:\ngpige.zip, 一次只做一个
+        /// </summary>
+        private static readonly object PigeLock = new object();
+
         #region 合同接口
 
         #region 获取合同数据
@@ -29,14 +34,13 @@ namespace CommonService
             string strSQL = @"select code Code ,bill_no ContractNo,bill_dt BillDate ,title ContractName ,comp_no CompanyCon ,cnt_org_sum ContractSumOri ,cnt_sum ContractSum ,rec_comp CompanyRec ,sen_comp CompanySen ,v_flg CheckFla ,cm_comp CompanyCm ,own_emp OwerEmploye ,own_dt OwerDate ,oth_emp OtherEmploye ,oth_dt OtherDate ,descript Descript,sta ContractState ,con_type ContractType ,pc ProjectID ,valid_start ValidStart ,valid_end ValidEnd from cnt_m ";
             if (time != null)
             {
-                strSQL += " where updatedatetime >= to_date('" + time.ToString() + "','yyyy-mm-dd  hh24:mi:ss')";
+                strSQL += " where updatedatetime >= to_date('" + time.ToString("yyyy-MM-dd HH:mm:ss") + "','yyyy-mm-dd  hh24:mi:ss')";
             }
             #endregion
             DBExcuter db = new DBExcuter();
             DataTable dt;
             ContractData ptd = new ContractData();
             dt = db.GetSqlData(strSQL);
-            dt.TableName = "cnt_m";
             if (dt == null)
             {
                 ptd.Errcode = "1";
@@ -44,6 +48,7 @@ namespace CommonService
             }
             else
             {
+                dt.TableName = "cnt_m";
                 if (dt.Rows.Count == 0)
                 {
                     ptd.Errcode = "*";
@@ -81,7 +86,7 @@ namespace CommonService
             string strSQL = "select p.pc ProjectID,p.project_name ProjectName,p.ab Ab ,p.descript Descript ,e.def_str1 CompanyName ,p.project_address ProjectAddress ,p.start_date StartDate ,p.end_date EndDate ,p.job_phone JobPhone ,p.job_tax JobTax ,p.province Province ,p.region Region ,p.country Contry ,p.approx_contract ApproxContract ,p.project_exe ProjectEXE,p.project_manager ProjectManger,p.project_architect ProjectArchitect ,p.construction_manager ConstructionManger ,p.superintendent Superintendent,p.contract_type ContractType,p.owner Owner ,p.owner_address Contractor,p.architect Architect,p.stat ProjectState from project_table p  left outer join  enterprise e  on  p.company_name =e.compno  ";
             if (time != null)
             {
-                strSQL += " where updatedatetime >= to_date('" + time.ToString() + "','yyyy-mm-dd  hh24:mi:ss')";
+                strSQL += " where updatedatetime >= to_date('" + time.ToString("yyyy-MM-dd HH:mm:ss") + "','yyyy-mm-dd  hh24:mi:ss')";
             }
             #endregion
             DBExcuter db = new DBExcuter();
@@ -156,7 +161,6 @@ namespace CommonService
             DataTable dt;
             ProjectData ptd = new ProjectData();
             dt = db.GetSqlData(strSQL);
-            dt.TableName = "project_table";
             if (dt == null)
             {
                 ptd.Errcode = "1";
@@ -164,6 +168,7 @@ namespace CommonService
             }
             else
             {
+                dt.TableName = "project_table";
                 if (dt.Rows.Count == 0)
                 {
                     ptd.Errcode = "*";
@@ -208,7 +213,6 @@ namespace CommonService
             DataTable dt;
             ContractData ctd = new ContractData();
             dt = db.GetSqlData(strSQL);
-            dt.TableName = "cnt_m";
             if (dt == null)
             {
                 ctd.Errcode = "1";
@@ -216,6 +220,7 @@ namespace CommonService
             }
             else
             {
+                dt.TableName = "cnt_m";
                 if (dt.Rows.Count == 0)
                 {
                     ctd.Errcode = "*";
@@ -256,7 +261,6 @@ namespace CommonService
             DataTable dt;
             ContractStateData ptd = new ContractStateData();
             dt = db.GetSqlData(strSQL);
-            dt.TableName = "stat";
             if (dt == null)
             {
                 ptd.Errcode = "1";
@@ -264,6 +268,7 @@ namespace CommonService
             }
             else
             {
+                dt.TableName = "stat";
                 if (dt.Rows.Count == 0)
                 {
                     ptd.Errcode = "*";
@@ -304,7 +309,6 @@ namespace CommonService
             DataTable dt;
             ContractTypeData ptd = new ContractTypeData();
             dt = db.GetSqlData(strSQL);
-            dt.TableName = "cnt_type";
             if (dt == null)
             {
                 ptd.Errcode = "1";
@@ -312,6 +316,7 @@ namespace CommonService
             }
             else
             {
+                dt.TableName = "cnt_type";
                 if (dt.Rows.Count == 0)
                 {
                     ptd.Errcode = "*";
@@ -356,7 +361,6 @@ namespace CommonService
             DataTable dt;
             ProjectStateData ptd = new ProjectStateData();
             dt = db.GetSqlData(strSQL);
-            dt.TableName = "stats";
             if (dt == null)
             {
                 ptd.Errcode = "1";
@@ -364,6 +368,7 @@ namespace CommonService
             }
             else
             {
+                dt.TableName = "stats";
                 if (dt.Rows.Count == 0)
                 {
                     ptd.Errcode = "*";
@@ -412,7 +417,6 @@ namespace CommonService
             DataTable dt;
             SingleWBSData ptd = new SingleWBSData();
             dt = db.GetSqlData(strSQL);
-            dt.TableName = "bd_wbs";
             if (dt == null)
             {
                 ptd.Errcode = "1";
@@ -420,6 +424,7 @@ namespace CommonService
             }
             else
             {
+                dt.TableName = "bd_wbs";
                 if (dt.Rows.Count == 0)
                 {
                     ptd.Errcode = "*";
@@ -465,7 +470,6 @@ namespace CommonService
             DataTable dt;
             ProjectWBSData ptd = new ProjectWBSData();
             dt = db.GetSqlData(strSQL);
-            dt.TableName = "bd_wbs";
             if (dt == null)
             {
                 ptd.Errcode = "1";
@@ -473,6 +477,7 @@ namespace CommonService
             }
             else
             {
+                dt.TableName = "bd_wbs";
                 if (dt.Rows.Count == 0)
                 {
                     ptd.Errcode = "*";
@@ -510,14 +515,13 @@ namespace CommonService
             string strSQL = "select pc ProjectID ,wbs_code WBSCode ,description WBSName from bd_wbs";
             if (time != null)
             {
-                strSQL += " where updatedatetime >= to_date('" + time.ToString() + "','yyyy-mm-dd  hh24:mi:ss')";
+                strSQL += " where updatedatetime >= to_date('" + time.ToString("yyyy-MM-dd HH:mm:ss") + "','yyyy-mm-dd  hh24:mi:ss')";
             }
             #endregion
             DBExcuter db = new DBExcuter();
             DataTable dt;
             WBSData ptd = new WBSData();
             dt = db.GetSqlData(strSQL);
-            dt.TableName = "bd_wbs";
             if (dt == null)
             {
                 ptd.Errcode = "1";
@@ -525,6 +529,7 @@ namespace CommonService
             }
             else
             {
+                dt.TableName = "bd_wbs";
                 if (dt.Rows.Count == 0)
                 {
                     ptd.Errcode = "*";
@@ -566,14 +571,13 @@ namespace CommonService
             string strSQL = "select bd_pc_cbs.pc ProjectID ,bd_cbs.cbs_code CBSCode , bd_cbs.cbs_name CBSName from bd_cbs left outer join bd_pc_cbs  on bd_cbs.cbsid =bd_pc_cbs.cbsid   ";
             if (!string.IsNullOrEmpty(CBSID))
             {
-                strSQL += " where  bd_pc_cbs.pc is not null and bd_cbs.cbsid = '" + SqlText(CBSID) + "'";
+                strSQL += " where  bd_pc_cbs.pc is not null and bd_cbs.cbsid = '" + SqlText(CBSID) + "' and bd_pc_cbs.pc = '" + SqlText(ProjectID) + "'";
             }
             #endregion
             DBExcuter db = new DBExcuter();
             DataTable dt;
             SingleCBSData ptd = new SingleCBSData();
             dt = db.GetSqlData(strSQL);
-            dt.TableName = "bd_cbs";
             if (dt == null)
             {
                 ptd.Errcode = "1";
@@ -581,6 +585,7 @@ namespace CommonService
             }
             else
             {
+                dt.TableName = "bd_cbs";
                 if (dt.Rows.Count == 0)
                 {
                     ptd.Errcode = "*";
@@ -619,14 +624,13 @@ namespace CommonService
             string strSQL = "select bd_pc_cbs.pc ProjectID ,bd_cbs.cbs_code CBSCode , bd_cbs.cbs_name CBSName from bd_cbs left outer join bd_pc_cbs  on bd_cbs.cbsid =bd_pc_cbs.cbsid  where bd_pc_cbs.pc is not null";
             if (!string.IsNullOrEmpty(ProjectID))
             {
-                strSQL += " and bd_pc_cbs.pc = '" + SqlText(ProjectID) + "'" + " and bd_cbs.updatedatetime >= to_date('" + time.ToString() + "','yyyy-mm-dd  hh24:mi:ss')";
+                strSQL += " and bd_pc_cbs.pc = '" + SqlText(ProjectID) + "'" + " and bd_cbs.updatedatetime >= to_date('" + time.ToString("yyyy-MM-dd HH:mm:ss") + "','yyyy-mm-dd  hh24:mi:ss')";
             }
             #endregion
             DBExcuter db = new DBExcuter();
             DataTable dt;
             ProjectCBSData ptd = new ProjectCBSData();
             dt = db.GetSqlData(strSQL);
-            dt.TableName = "bd_cbs";
             if (dt == null)
             {
                 ptd.Errcode = "1";
@@ -634,6 +638,7 @@ namespace CommonService
             }
             else
             {
+                dt.TableName = "bd_cbs";
                 if (dt.Rows.Count == 0)
                 {
                     ptd.Errcode = "*";
@@ -671,14 +676,13 @@ namespace CommonService
             string strSQL = "select bd_pc_cbs.pc ProjectID ,bd_cbs.cbs_code CBSCode , bd_cbs.cbs_name CBSName from bd_cbs left outer join bd_pc_cbs  on bd_cbs.cbsid =bd_pc_cbs.cbsid   ";
             if (time != null)
             {
-                strSQL += " where bd_pc_cbs.pc is not null and bd_cbs.updatedatetime >= to_date('" + time.ToString() + "','yyyy-mm-dd  hh24:mi:ss')";
+                strSQL += " where bd_pc_cbs.pc is not null and bd_cbs.updatedatetime >= to_date('" + time.ToString("yyyy-MM-dd HH:mm:ss") + "','yyyy-mm-dd  hh24:mi:ss')";
             }
             #endregion
             DBExcuter db = new DBExcuter();
             DataTable dt;
             CBSData ptd = new CBSData();
             dt = db.GetSqlData(strSQL);
-            dt.TableName = "bd_cbs";
             if (dt == null)
             {
                 ptd.Errcode = "1";
@@ -686,6 +690,7 @@ namespace CommonService
             }
             else
             {
+                dt.TableName = "bd_cbs";
                 if (dt.Rows.Count == 0)
                 {
                     ptd.Errcode = "*";
@@ -738,7 +743,6 @@ namespace CommonService
             DataTable dt;
             SingleCostData ptd = new SingleCostData();
             dt = db.GetSqlData(strSQL);
-            dt.TableName = "ays_item_d";
             if (dt == null)
             {
                 ptd.Errcode = "1";
@@ -746,6 +750,7 @@ namespace CommonService
             }
             else
             {
+                dt.TableName = "ays_item_d";
                 if (dt.Rows.Count == 0)
                 {
                     ptd.Errcode = "*";
@@ -792,7 +797,6 @@ namespace CommonService
             DataTable dt;
             ProjectCostData ptd = new ProjectCostData();
             dt = db.GetSqlData(strSQL);
-            dt.TableName = "ays_item_d";
             if (dt == null)
             {
                 ptd.Errcode = "1";
@@ -800,6 +804,7 @@ namespace CommonService
             }
             else
             {
+                dt.TableName = "ays_item_d";
                 if (dt.Rows.Count == 0)
                 {
                     ptd.Errcode = "*";
@@ -855,7 +860,6 @@ namespace CommonService
             DataTable dt;
             ProjectTypeCostData ptd = new ProjectTypeCostData();
             dt = db.GetSqlData(strSQL);
-            dt.TableName = "ays_item_d";
             if (dt == null)
             {
                 ptd.Errcode = "1";
@@ -863,6 +867,7 @@ namespace CommonService
             }
             else
             {
+                dt.TableName = "ays_item_d";
                 if (dt.Rows.Count == 0)
                 {
                     ptd.Errcode = "*";
@@ -905,7 +910,6 @@ namespace CommonService
             DataTable dt;
             CostData ptd = new CostData();
             dt = db.GetSqlData(strSQL);
-            dt.TableName = "ays_item_d";
             if (dt == null)
             {
                 ptd.Errcode = "1";
@@ -913,6 +917,7 @@ namespace CommonService
             }
             else
             {
+                dt.TableName = "ays_item_d";
                 if (dt.Rows.Count == 0)
                 {
                     ptd.Errcode = "*";
@@ -1309,6 +1314,7 @@ namespace CommonService
                 if (!System.Text.RegularExpressions.Regex.IsMatch(ws_table, @"^[A-Za-z0-9_.]+$"))
                     return "0";
                 sSql = sSql + ws_table;
+                lock (PigeLock)
                 if (!string.IsNullOrEmpty(code))
                 {
                     sSql = sSql + " where code = '" + SqlText(code) + "'";
@@ -1317,6 +1323,8 @@ namespace CommonService
                     DBExcuter db = new DBExcuter();
                     DataTable dt = new DataTable();
                     dt = db.GetSqlData(sSql);
+                    if (dt == null)
+                        return "0";
                     dt.TableName = ws_table;
 
                     #region DataTable数据输出问XML
@@ -1349,6 +1357,8 @@ namespace CommonService
 
                     string str_attashcode = "select * from asr_info  where bill_code = '" + SqlText(code) + "'";
                     dt_attashcode = db.GetSqlData(str_attashcode);
+                    if (dt_attashcode == null)
+                        return "0";
                     string attashcode;
                     for (int i = 0; i < dt_attashcode.Rows.Count; i++)
                     {
@@ -1504,7 +1514,7 @@ namespace CommonService
             DataTable dt = new DataTable();
             string pepole;
             pepole = getUserByToken(token);
-            strSql = @"SELECT mail_m.workflow_code as workflow_code,wf_workflow.description as description,wf_workflow.sta_dt as sta_dt,wf_workflow.initiator as   initiator,(select u_name from secuser where logid = wf_workflow.initiator) as u_name, '01##'||mail_m.workflow_code||':'||mail_m.workflow_node_code||':'||mail_m.workflow_nodeele_code as msgaddress  FROM mail_m,        wf_workflow,        wf_workflow_node,        wf_workflow_node_ele left outer join wf_action   on wf_workflow_node_ele.action = wf_action.action_id  WHERE Rownum<=" + int.Parse(size) + @" and ( mail_m.workflow_code = wf_workflow.workflow_code ) and        ( mail_m.workflow_node_code = wf_workflow_node.workflow_node_code ) and       ( mail_m.workflow_nodeele_code = wf_workflow_node_ele.workflow_nodeele_code ) and      ( mail_m.workflow_node_code = wf_workflow_node_ele.workflow_node_code ) and       ( wf_workflow_node.workflow_code = mail_m.workflow_code ) and      ( mail_m.workflow_code = wf_workflow_node_ele.workflow_code ) and  ( wf_workflow.sta <>2 or (wf_workflow.sta =2 and coalesce(read_flag,0)=0) or wf_workflow.sta is null) and  (( wf_workflow_node_ele.class_no is null or length(wf_workflow_node_ele.class_no) <= 0 )) AND ((function_type=1 and action is null) or coalesce(read_flag,0)=0 ) and  ( ( mail_m.to_emp like '" + SqlText(pepole) + "' ) ) order by wf_workflow_node_ele.rec_dt desc ";
+            strSql = @"select * from (SELECT mail_m.workflow_code as workflow_code,wf_workflow.description as description,wf_workflow.sta_dt as sta_dt,wf_workflow.initiator as   initiator,(select u_name from secuser where logid = wf_workflow.initiator) as u_name, '01##'||mail_m.workflow_code||':'||mail_m.workflow_node_code||':'||mail_m.workflow_nodeele_code as msgaddress  FROM mail_m,        wf_workflow,        wf_workflow_node,        wf_workflow_node_ele left outer join wf_action   on wf_workflow_node_ele.action = wf_action.action_id  WHERE ( mail_m.workflow_code = wf_workflow.workflow_code ) and        ( mail_m.workflow_node_code = wf_workflow_node.workflow_node_code ) and       ( mail_m.workflow_nodeele_code = wf_workflow_node_ele.workflow_nodeele_code ) and      ( mail_m.workflow_node_code = wf_workflow_node_ele.workflow_node_code ) and       ( wf_workflow_node.workflow_code = mail_m.workflow_code ) and      ( mail_m.workflow_code = wf_workflow_node_ele.workflow_code ) and  ( wf_workflow.sta <>2 or (wf_workflow.sta =2 and coalesce(read_flag,0)=0) or wf_workflow.sta is null) and  (( wf_workflow_node_ele.class_no is null or length(wf_workflow_node_ele.class_no) <= 0 )) AND ((function_type=1 and action is null) or coalesce(read_flag,0)=0 ) and  ( ( mail_m.to_emp like '" + SqlText(pepole) + "' ) ) order by wf_workflow_node_ele.rec_dt desc ) t where Rownum<=" + int.Parse(size);
             activesql = "Select info_str  From init Where code='Brinotia_msg_prompt'";
             object temp = dbhelper.ExecuteScalar(activesql);
             if (temp == null || temp.ToString() == "")
@@ -1520,16 +1530,18 @@ namespace CommonService
             stringBuilder.Append("<head>");
             //返回的头部信息
             stringBuilder.Append("  <title>综合项目管理系统</title> ");
-            stringBuilder.Append("  <url> " + accurl + "/Brinotia/default.aspx?token=" + token + "***model_id=w_fw_workspace***01##</url> ");
+            stringBuilder.Append("  <url> " + XmlText(accurl + "/Brinotia/default.aspx?token=" + token) + "***model_id=w_fw_workspace***01##</url> ");
             stringBuilder.Append("</head>");
             stringBuilder.Append("<body>");
-            for (int i = 0; i < dt.Rows.Count; i++)
+            if (dt == null)
+                stringBuilder.Append("读取数据失败!");
+            for (int i = 0; dt != null && i < dt.Rows.Count; i++)
             {
                 DataRow dr = dt.Rows[i];
                 stringBuilder.Append("<message>");
-                stringBuilder.Append("  <title>" + Convert.ToString(dr["description"]) + "</title> ");
-                stringBuilder.Append("  <sendPeople>" + Convert.ToString(dr["u_name"]) + "</sendPeople> ");
-                stringBuilder.Append("  <actionUrl>" + accurl + "/Brinotia/default.aspx?token=" + token + "***model_id=w_fw_workspace***" + Convert.ToString(dr["msgaddress"]) + "</actionUrl> ");
+                stringBuilder.Append("  <title>" + XmlText(dr["description"]) + "</title> ");
+                stringBuilder.Append("  <sendPeople>" + XmlText(dr["u_name"]) + "</sendPeople> ");
+                stringBuilder.Append("  <actionUrl>" + XmlText(accurl + "/Brinotia/default.aspx?token=" + token + "***model_id=w_fw_workspace***" + Convert.ToString(dr["msgaddress"])) + "</actionUrl> ");
                 stringBuilder.Append("  <sendDate>" + Convert.ToDateTime(dr["sta_dt"]).ToShortDateString() + "</sendDate> ");
                 stringBuilder.Append("</message>");
             }
@@ -1801,11 +1813,11 @@ namespace CommonService
             string pepole;
             pepole = getUserByToken(token);
 
-            strSql = @"select code,title,issuance_dt from bg_pub_info_m where (bg_pub_info_m.rec_no like '%" + SqlText(pepole) + @"%' or bg_pub_info_m.info_att='0'"+
+            strSql = @"select * from (select code,title,issuance_dt from bg_pub_info_m where (bg_pub_info_m.rec_no like '%" + SqlText(pepole) + @"%' or bg_pub_info_m.info_att='0'"+
                      @"or (bg_pub_info_m.info_att='1' "+
                      @" and bg_pub_info_m.fill='" + SqlText(pepole) + @"' and bg_pub_info_m.issuance_sta='1' and(read_sum<=0 or read_sum is null)))"+
-                     @"and bg_pub_info_m.issuance_dt  is not null  and Rownum<="+int.Parse(size)+
-                     @" order by bg_pub_info_m.issuance_dt desc ";
+                     @"and bg_pub_info_m.issuance_dt  is not null "+
+                     @" order by bg_pub_info_m.issuance_dt desc ) t where Rownum<="+int.Parse(size);
             activesql = "Select info_str  From init Where code='Brinotia_msg_prompt'";
             object temp = dbhelper.ExecuteScalar(activesql);
             if (temp == null || temp.ToString() == "")
@@ -1835,10 +1847,10 @@ namespace CommonService
                     {
                         DataRow dr = dt.Rows[i];
                         stringBuilder.Append("<notice>");
-                        stringBuilder.Append("  <id>" + Convert.ToString(dr["code"]) + "</id> ");
-                        stringBuilder.Append("  <title>" + Convert.ToString(dr["title"]) + "</title> ");
-                        stringBuilder.Append("  <actionUrl>" + accurl + "/Brinotia/default.aspx?token=" + token 
-                            +"***model_id=w_bg_pub_info_view_i***02#" + Convert.ToString(dr["code"]) + "</actionUrl> ");
+                        stringBuilder.Append("  <id>" + XmlText(dr["code"]) + "</id> ");
+                        stringBuilder.Append("  <title>" + XmlText(dr["title"]) + "</title> ");
+                        stringBuilder.Append("  <actionUrl>" + XmlText(accurl + "/Brinotia/default.aspx?token=" + token 
+                            +"***model_id=w_bg_pub_info_view_i***02#" + Convert.ToString(dr["code"])) + "</actionUrl> ");
                         if (dr["issuance_dt"] != null)
                         {
                             stringBuilder.Append("  <sendDate>" + Convert.ToDateTime(dr["issuance_dt"]).ToShortDateString() + "</sendDate> ");
@@ -1861,6 +1873,14 @@ namespace CommonService
             if (value == null)
                 return null;
             return value.ToString().Replace("'", "''");
+        }
+
+        /// <summary>
+        /// 转义XML文本中的标记字符
+        /// </summary>
+        private static string XmlText(object value)
+        {
+            return System.Security.SecurityElement.Escape(Convert.ToString(value));
         }
 
         /// <summary>

@@ -138,6 +138,13 @@ namespace CommonService
                                r.file_code 案卷号,r.file_name 案卷题名,r.secret_level 保密级
                                from " + ws_table + " r,project_table t where r.pc=t.pc and r.code = '" + safeCode + "'";
             ProjectInfo = obj.GetSqlData(sqlstrs);//通过当前档号，找到对应项目信息
+            if (ProjectInfo == null)
+            {
+                re.Success = 0;
+                re.Errcode = "1";
+                re.Message = "传入表名无效";
+                return re;
+            }
             ProjectInfo.TableName = ws_table;
             //2.取得案卷下的副本单信息
             DataTable files = new DataTable();
@@ -149,6 +156,13 @@ namespace CommonService
 
             //3.得到每个副本文件对应的附件文件，并取得到本地
             string dir = @"D:\ngpige\" + userName +"ngpige";
+            if (!BrinotiaBELTENOR.IsInsideFolder(ex, dir))
+            {
+                re.Success = 0;
+                re.Errcode = "1";
+                re.Message = "传入用户名无效";
+                return re;
+            }
             //创建生成的文件夹
             if (!Directory.Exists(dir))
             {
@@ -173,6 +187,7 @@ namespace CommonService
                             re.Success = 0;
                             re.Errcode = "2";
                             re.Message = "读取附件失败";
+                            Directory.Delete(dir, true);
                             return re;
                         }
                     }
@@ -248,6 +263,11 @@ namespace CommonService
                 catch
                 {
                     fs.Close();
+                    Directory.Delete(dir, true);
+                    re.Success = 0;
+                    re.Errcode = "4";
+                    re.Message = "生成sip-data.xml失败";
+                    return re;
                 }
                 finally
                 {

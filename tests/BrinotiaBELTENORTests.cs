@@ -67,7 +67,8 @@ namespace CommonService.Tests
             Assert.Contains("W1", recent);
             Assert.DoesNotContain("W2", recent);
 
-            Assert.Equal(new[] { "CB1" }, Column(Call(Page, "GetCBSByID", "ProjectID", "TP1", "CBSID", "TC1"), "CBSCode"));
+            Sql("insert into bd_pc_cbs values ('TP2', 'TC1')");
+            Assert.Equal(new[] { "TP1" }, Column(Call(Page, "GetCBSByID", "ProjectID", "TP1", "CBSID", "TC1"), "ProjectID"));
             Assert.Equal(new[] { "人工" }, Column(Call(Page, "GetCBSByProject", "ProjectID", "TP1", "time", Since), "CBSName"));
             Assert.Contains("CB1", Column(Call(Page, "GetCBS", "time", Since), "CBSCode"));
             Assert.Equal("*", Call(Page, "GetCBS", "time", new DateTime(2100, 1, 1)).Element(Ns + "Errcode").Value);
@@ -128,6 +129,7 @@ namespace CommonService.Tests
 
             Assert.Equal("0", Call(Page, "PigeBill", "code", "TB1", "ws_table", "t_bill;drop").Value);
             Assert.Equal("0", Call(Page, "PigeBill", "code", "TB1", "ws_table", "").Value);
+            Assert.Equal("0", Call(Page, "PigeBill", "code", "TB1", "ws_table", "no_such_bill").Value);
         }
 
         [Fact]
@@ -170,22 +172,24 @@ namespace CommonService.Tests
             Call("CommonService.asmx", "AddUser", "name", name, "passwd", "pw");
             string token = Call("CommonService.asmx", "authentication", "name", name, "passwd", "pw").Value;
             Sql(@"delete from mail_m where code like 'TM%'; delete from wf_workflow where workflow_code = 'TW1'; delete from wf_workflow_node where workflow_code = 'TW1';
-                delete from wf_workflow_node_ele where workflow_code = 'TW1'; delete from secuser where logid = 'li'; delete from bg_pub_info_m where code = 'TN1';
-                insert into wf_workflow values ('TW1', '合同审批', '2026-12-01', 'li', 1); insert into wf_workflow_node values ('TW1', 'N1');
+                delete from wf_workflow_node_ele where workflow_code = 'TW1'; delete from secuser where logid = 'li'; delete from bg_pub_info_m where code like 'TN%';
+                insert into wf_workflow values ('TW1', 'R&D <合同>审批', '2026-12-01', 'li', 1); insert into wf_workflow_node values ('TW1', 'N1');
                 insert into wf_workflow_node_ele (workflow_code, workflow_node_code, workflow_nodeele_code, rec_dt) values ('TW1', 'N1', 'E1', '2026-12-01'), ('TW1', 'N1', 'E2', '2026-12-02');
                 insert into secuser (logid, u_name) values ('li', '李四');
                 insert into mail_m (code, workflow_code, workflow_node_code, workflow_nodeele_code, to_emp, read_flag)
                     values ('TM1', 'TW1', 'N1', 'E1', @p0, 0), ('TM2', 'TW1', 'N1', 'E2', @p0, 0);
-                insert into bg_pub_info_m (code, title, issuance_dt, rec_no) values ('TN1', '放假通知', '2026-12-01', @p0)", name);
+                insert into bg_pub_info_m (code, title, issuance_dt, rec_no) values ('TN1', '放假 & 调休通知', '2026-12-01', @p0), ('TN2', '新通知', '2026-12-03', @p0)", name);
 
             XElement pending = XElement.Parse(Call(Page, "exportPendingList", "token", token, "size", "5").Value);
-            Assert.Equal(new[] { "合同审批", "合同审批" }, pending.Descendants("message").Select(m => m.Element("title").Value));
+            Assert.Equal(new[] { "R&D <合同>审批", "R&D <合同>审批" }, pending.Descendants("message").Select(m => m.Element("title").Value));
             Assert.Equal("李四", pending.Descendants("sendPeople").First().Value);
             Assert.Equal("http://127.0.0.1:8080/Brinotia/default.aspx?token=" + token + "***model_id=w_fw_workspace***01##TW1:N1:E2", pending.Descendants("actionUrl").First().Value);
-            Assert.Single(XElement.Parse(Call(Page, "exportPendingList", "token", token, "size", "1").Value).Descendants("message"));
+            // the newest within the size
+            Assert.EndsWith("01##TW1:N1:E2", XElement.Parse(Call(Page, "exportPendingList", "token", token, "size", "1").Value).Descendants("actionUrl").Single().Value);
+            Assert.Equal(new[] { "TN2" }, XElement.Parse(Call(Page, "exportNoticeList", "token", token, "size", "1").Value).Elements("notice").Select(n => n.Element("id").Value));
 
             XElement notice = XElement.Parse(Call(Page, "exportNoticeList", "token", token, "size", "100").Value).Elements("notice").Single(n => n.Element("id").Value == "TN1");
-            Assert.Equal("放假通知", notice.Element("title").Value);
+            Assert.Equal("放假 & 调休通知", notice.Element("title").Value);
             Assert.EndsWith("***model_id=w_bg_pub_info_view_i***02#TN1", notice.Element("actionUrl").Value);
         }
 

@@ -73,6 +73,11 @@ namespace CommonService.Tests
 
             Assert.Equal("1", Call(Page, "PigeBill", "code", "", "ws_table", "t_roll", "userName", "tester").Element(Ns + "Errcode").Value);
             Assert.Equal("1", Call(Page, "PigeBill", "code", "TR1", "ws_table", "t_roll;x", "userName", "tester").Element(Ns + "Errcode").Value);
+            Assert.Equal("1", Call(Page, "PigeBill", "code", "TR1", "ws_table", "no_such_roll", "userName", "tester").Element(Ns + "Errcode").Value);
+            // a roll without its project writes no manifest and archives nothing
+            XElement unmatched = Call(Page, "PigeBill", "code", "TR9", "ws_table", "t_roll", "userName", "tester");
+            Assert.Equal("0", unmatched.Element(Ns + "Success").Value);
+            Assert.Equal("4", unmatched.Element(Ns + "Errcode").Value);
         }
 
         [Fact]
