@@ -6,7 +6,6 @@ namespace CommonService
     using System.Data;
     using System.IO;
     using System.Linq;
-    using System.Text.RegularExpressions;
     using System.Web.Services;
 
     [System.Web.Services.WebServiceBindingAttribute(ConformsTo = System.Web.Services.WsiProfiles.BasicProfile1_1)]
@@ -22,8 +21,6 @@ namespace CommonService
         private static readonly char[] ValueSeparator = new char[] { '♀' };
 
         private static readonly object TraceLock = new object();
-
-        private static readonly Regex ColumnName = new Regex(@"^\s*\w+\s*$");
 
         public string Of_GetInteFaceTable() {
             string tables = DefaultInterfaceTables;
@@ -298,7 +295,7 @@ namespace CommonService
                 result.errormsg = "参数table指定的表在此接口函数中没有操作权限!";
                 return result;
             }
-            if (!(info.Colname ?? new string[0]).Concat(info.wherecol ?? new string[0]).All(ColumnName.IsMatch)) {
+            if (!(info.Colname ?? new string[0]).Concat(info.wherecol ?? new string[0]).All(PsoftService.IsSqlIdentifier)) {
                 result.Succeed = "0";
                 result.errormsg = "参数中的列名不合法";
                 return result;

@@ -67,7 +67,7 @@ namespace CommonService
             return value == null ? "" : value.Replace("'", "''");
         }
 
-        private static bool IsSqlIdentifier(string name)
+        internal static bool IsSqlIdentifier(string name)
         {
             if (string.IsNullOrEmpty(name)) return false;
             foreach (char c in name)
