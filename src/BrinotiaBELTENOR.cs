@@ -1321,8 +1321,7 @@ namespace CommonService
                     #region 列表查询
 
                     DBExcuter db = new DBExcuter();
-                    DataTable dt = new DataTable();
-                    dt = db.GetSqlData(sSql);
+                    DataTable dt = db.GetSqlData(sSql);
                     if (dt == null)
                         return "0";
                     dt.TableName = ws_table;
@@ -1351,7 +1350,7 @@ namespace CommonService
                     #endregion
 
                     #region 读取附件放入文件夹制作pigebillattash.xml
-                    DataTable dt_attashcode = new DataTable();
+                    DataTable dt_attashcode;
 
 
 
@@ -1467,8 +1466,7 @@ namespace CommonService
         public ReturnCostGather DeleteCost(string bill_no)
         {
 
-            string strSQL = "";
-            strSQL = "delete  from ays_cost_d where bill_type='3' and p_code in (select code from ays_act_m where  rel_table = 'Brinotia-INS' and  code ='" + SqlText(bill_no) + "') ;";
+            string strSQL = "delete  from ays_cost_d where bill_type='3' and p_code in (select code from ays_act_m where  rel_table = 'Brinotia-INS' and  code ='" + SqlText(bill_no) + "') ;";
 
             strSQL = "begin " + strSQL + "delete from ays_act_m where  rel_table = 'Brinotia-INS' and code ='" + SqlText(bill_no) + "'; end;"; 
 
@@ -1496,7 +1494,7 @@ namespace CommonService
         [WebMethod(Description = @"合同生效通知")]
         public BaseReturn contractEffective(Cnt_suggestionDataEntity cnt_suggestion)
         {
-            BaseReturn baseReturn = new BaseReturn();
+            BaseReturn baseReturn;
             Cnt_suggestionDac Cnt_suggestionDac = new Cnt_suggestionDac();
             baseReturn = Cnt_suggestionDac.contractEffective(cnt_suggestion);
             return baseReturn;
@@ -1511,7 +1509,7 @@ namespace CommonService
             string strSql;
             string activesql;
             string accurl;
-            DataTable dt = new DataTable();
+            DataTable dt;
             string pepole;
             pepole = getUserByToken(token);
             strSql = @"select * from (SELECT mail_m.workflow_code as workflow_code,wf_workflow.description as description,wf_workflow.sta_dt as sta_dt,wf_workflow.initiator as   initiator,(select u_name from secuser where logid = wf_workflow.initiator) as u_name, '01##'||mail_m.workflow_code||':'||mail_m.workflow_node_code||':'||mail_m.workflow_nodeele_code as msgaddress  FROM mail_m,        wf_workflow,        wf_workflow_node,        wf_workflow_node_ele left outer join wf_action   on wf_workflow_node_ele.action = wf_action.action_id  WHERE ( mail_m.workflow_code = wf_workflow.workflow_code ) and        ( mail_m.workflow_node_code = wf_workflow_node.workflow_node_code ) and       ( mail_m.workflow_nodeele_code = wf_workflow_node_ele.workflow_nodeele_code ) and      ( mail_m.workflow_node_code = wf_workflow_node_ele.workflow_node_code ) and       ( wf_workflow_node.workflow_code = mail_m.workflow_code ) and      ( mail_m.workflow_code = wf_workflow_node_ele.workflow_code ) and  ( wf_workflow.sta <>2 or (wf_workflow.sta =2 and coalesce(read_flag,0)=0) or wf_workflow.sta is null) and  (( wf_workflow_node_ele.class_no is null or length(wf_workflow_node_ele.class_no) <= 0 )) AND ((function_type=1 and action is null) or coalesce(read_flag,0)=0 ) and  ( ( mail_m.to_emp like '" + SqlText(pepole) + "' ) ) order by wf_workflow_node_ele.rec_dt desc ) t where Rownum<=" + int.Parse(size);
@@ -1553,8 +1551,8 @@ namespace CommonService
         {
             string uid;
             CommonService.WebReferenceUuiaBrinotia.uuia user = new CommonService.WebReferenceUuiaBrinotia.uuia();
-            CommonService.WebReferenceUuiaBrinotia.UserResponse response = new CommonService.WebReferenceUuiaBrinotia.UserResponse();
-            CommonService.WebReferenceUuiaBrinotia.UserBean bean = new CommonService.WebReferenceUuiaBrinotia.UserBean();
+            CommonService.WebReferenceUuiaBrinotia.UserResponse response;
+            CommonService.WebReferenceUuiaBrinotia.UserBean bean;
             response = user.getUserByToken(token);
             if (response.success == "1")
             {
@@ -1809,7 +1807,7 @@ namespace CommonService
             string strSql;
             string activesql;
             string accurl;
-            DataTable dt = new DataTable();
+            DataTable dt;
             string pepole;
             pepole = getUserByToken(token);
 

@@ -260,7 +260,7 @@ namespace CommonService
                 return -1;
             }
             NG.Data.DB.NGDataParameter[] parameters = new NG.Data.DB.NGDataParameter[3];
-            parameters[0] = new NG.Data.DB.NGDataParameter("as_tablename", (object)table);
+            parameters[0] = new NG.Data.DB.NGDataParameter("as_tablename", table);
             parameters[1] = new NG.Data.DB.NGDataParameter("as_number", NG.Data.DB.NGDbType.Decimal, 16, ParameterDirection.Input, true, 0, 0, "as_number", DataRowVersion.Current, count);
             parameters[2] = new NG.Data.DB.NGDataParameter("as_maxkey", NG.Data.DB.NGDbType.Decimal, 16, ParameterDirection.InputOutput, true, 0, 0, "as_maxkey", DataRowVersion.Current, null);
             A3.A3Common.BrinotiaCommonUIP.BrinotiaPubConnBuilder builder = new A3.A3Common.BrinotiaCommonUIP.BrinotiaPubConnBuilder();

@@ -132,7 +132,7 @@ namespace CommonService
                 Directory.CreateDirectory(ex);
                 obj.AddDirectorySecurity(ex, "ASPNET", "RCFW");
             }
-            DataTable ProjectInfo = new DataTable();
+            DataTable ProjectInfo;
 
             sqlstrs = @"select t.project_name 项目名称,t.project_address 项目所在地,
                                r.file_code 案卷号,r.file_name 案卷题名,r.secret_level 保密级
@@ -147,7 +147,7 @@ namespace CommonService
             }
             ProjectInfo.TableName = ws_table;
             //2.取得案卷下的副本单信息
-            DataTable files = new DataTable();
+            DataTable files;
             string selSql = @"select f.code,f.bill_title,a.asr_name,a.remarks,a.attachcode
                                             from file_pige_files f left join asr_info a
                                             on f.source_code=a.bill_code
@@ -379,7 +379,7 @@ namespace CommonService
         [WebMethod(Description = "上传合同附件到ftp目录下")]
         public global::BrinotiaBELTENOR.Entity.BaseReturn uploadAsr(string code, string user_name, string contractdoc)
         {
-            global::BrinotiaBELTENOR.Entity.BaseReturn re = new global::BrinotiaBELTENOR.Entity.BaseReturn();
+            global::BrinotiaBELTENOR.Entity.BaseReturn re;
             Cnt_suggestionDac cntSugg = new Cnt_suggestionDac();
             re = cntSugg.uploadAsr(code, user_name, contractdoc);
             return re;
@@ -392,8 +392,8 @@ namespace CommonService
             string mainContractID, string mainContractName, string time, string writeUnitID,
             string writeDepID, string writer, string assumeUnit, string assumeDep, string ContractDoc)
         {
-            global::BrinotiaBELTENOR.Entity.BaseReturn re = new global::BrinotiaBELTENOR.Entity.BaseReturn();
-            ContractResponse cr = new ContractResponse();
+            global::BrinotiaBELTENOR.Entity.BaseReturn re;
+            ContractResponse cr;
             CommonService.LawWS.LawsysImpl lawWS = new CommonService.LawWS.LawsysImpl();
             cr = lawWS.contractManger(id, systemID, contracted, contractName, contractTypeID,
                 account, firstPartyID, firstPartyName, secondPartyID, secondPartyName,

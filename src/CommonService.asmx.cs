@@ -32,7 +32,7 @@ namespace CommonService
             //调用认证中心服务anthentication方法
             string result;
             WebReferenceUuiaBrinotia.uuia MyUuiaServices = new WebReferenceUuiaBrinotia.uuia();
-            WebReferenceUuiaBrinotia.TokenResponse tokenRespone = new WebReferenceUuiaBrinotia.TokenResponse();
+            WebReferenceUuiaBrinotia.TokenResponse tokenRespone;
 
             try
             {
@@ -174,7 +174,7 @@ namespace CommonService
         public WebReferenceUuiaBrinotia.UserResponse AddUser(string name, string passwd)
         {
             WebReferenceUuiaBrinotia.uuia MyUuiaServices = new WebReferenceUuiaBrinotia.uuia();
-            WebReferenceUuiaBrinotia.UserResponse userResponse = new WebReferenceUuiaBrinotia.UserResponse();
+            WebReferenceUuiaBrinotia.UserResponse userResponse;
             WebReferenceUuiaBrinotia.UserBean userBean = new WebReferenceUuiaBrinotia.UserBean();
 
             userBean.account = name;
@@ -194,8 +194,8 @@ namespace CommonService
         {
             string result;
             WebReferenceUuiaBrinotia.uuia MyUuiaServices = new WebReferenceUuiaBrinotia.uuia();
-            WebReferenceUuiaBrinotia.UserResponse userResponse = new WebReferenceUuiaBrinotia.UserResponse();
-            WebReferenceUuiaBrinotia.UserBean userbean = new WebReferenceUuiaBrinotia.UserBean();
+            WebReferenceUuiaBrinotia.UserResponse userResponse;
+            WebReferenceUuiaBrinotia.UserBean userbean;
 
             userResponse = MyUuiaServices.getUserByToken(token);
             if (userResponse.success == "1")

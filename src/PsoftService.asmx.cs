@@ -26,8 +26,8 @@ namespace CommonService
 		public PsoftService()
 		{
 			InitializeComponent(); 
-            psoftDataXml = System.IO.Path.Combine(System.Web.HttpContext.Current.Request.PhysicalApplicationPath.ToString(), "PsoftConfig\\PsoftComData.xml");
-            if (!File.Exists(psoftDataXml)) psoftDataXml = System.IO.Path.Combine(System.Web.HttpContext.Current.Request.PhysicalApplicationPath.ToString(), "i6PConfig\\PsoftComData.xml");
+            psoftDataXml = System.IO.Path.Combine(System.Web.HttpContext.Current.Request.PhysicalApplicationPath, "PsoftConfig\\PsoftComData.xml");
+            if (!File.Exists(psoftDataXml)) psoftDataXml = System.IO.Path.Combine(System.Web.HttpContext.Current.Request.PhysicalApplicationPath, "i6PConfig\\PsoftComData.xml");
         }
 
         #region 组件设计器生成的代码
@@ -176,8 +176,7 @@ namespace CommonService
         public string ReadDocBlobData(InterfaceObj[] interfaceObj)
         {
             string retVal = "";
-            string fileDir = "";
-            fileDir = System.Web.HttpContext.Current.Request.PhysicalApplicationPath.ToString();
+            string fileDir = System.Web.HttpContext.Current.Request.PhysicalApplicationPath;
             fileDir += "Download";
             if (!System.IO.Directory.Exists(fileDir)) System.IO.Directory.CreateDirectory(fileDir);
             fileDir += "\\";
@@ -217,8 +216,7 @@ namespace CommonService
         {
             string retVal = "";
             //获得完整路径名
-            string fileDir = "";
-            fileDir = System.Web.HttpContext.Current.Request.PhysicalApplicationPath.ToString();
+            string fileDir = System.Web.HttpContext.Current.Request.PhysicalApplicationPath;
             fileDir += "Upload\\";
 
             //主字段blob值
@@ -246,8 +244,7 @@ namespace CommonService
                 //获得文件的长度
                 int fileLength = (int)fileReader.Length;
                 //创建一个字节数组，它所包含的元素是从fileReader中解压出来的
-                byte[] fileData = new byte[fileLength];
-                fileData = br.ReadBytes(fileLength);
+                byte[] fileData = br.ReadBytes(fileLength);
                 br.Close();
                 fileReader.Close();
 
@@ -276,7 +273,7 @@ namespace CommonService
         public string DelFile(string type, InterfaceObj[] interfaceObj)
         {
             string retVal = "";
-            string fileDir = System.Web.HttpContext.Current.Request.PhysicalApplicationPath.ToString();
+            string fileDir = System.Web.HttpContext.Current.Request.PhysicalApplicationPath;
             if (type == "1") fileDir += "Upload\\"; else fileDir += "Download\\";            
 
             for (int i = 0; i < interfaceObj.Length; i++)
