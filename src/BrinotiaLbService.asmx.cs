@@ -241,7 +241,7 @@ namespace CommonService
                     if (columnIndex == 1) {
                         result.values[rowIndex] = row[column].ToString();
                     } else {
-                        result.values[rowIndex] = result.values[rowIndex] + "♀" + row[column].ToString();
+                        result.values[rowIndex] = result.values[rowIndex] + ValueSeparator[0] + row[column].ToString();
                     }
                     columnIndex++;
                 }
