@@ -32,11 +32,11 @@ namespace CommonService
             //调用认证中心服务anthentication方法
             string result;
             WebReferenceUuiaBrinotia.uuia MyUuiaServices = new WebReferenceUuiaBrinotia.uuia();
-            WebReferenceUuiaBrinotia.TokenResponse tokenRespone;
+            WebReferenceUuiaBrinotia.TokenResponse tokenResponse;
 
             try
             {
-                tokenRespone = MyUuiaServices.authentication(name, passwd);
+                tokenResponse = MyUuiaServices.authentication(name, passwd);
             }
             catch (Exception ex)
             {
@@ -83,9 +83,9 @@ namespace CommonService
             #endregion
 
             #region 验证返回值
-            if (tokenRespone.success == "1")//验证成功
+            if (tokenResponse.success == "1")//验证成功
             {
-                result = tokenRespone.token;
+                result = tokenResponse.token;
             }
             else//验证失败
             {
@@ -112,8 +112,8 @@ namespace CommonService
                         w.WriteElementString("登录时间", DateTime.Now.ToString());
                         w.WriteElementString("认证服务方法名称", "anthentication");
                         w.WriteElementString("登录帐号", name.ToString());
-                        w.WriteElementString("验证失败信息", tokenRespone.message.ToString());
-                        w.WriteElementString("错误编码", tokenRespone.errcode.ToString());
+                        w.WriteElementString("验证失败信息", tokenResponse.message.ToString());
+                        w.WriteElementString("错误编码", tokenResponse.errcode.ToString());
 
                         w.WriteEndElement();
                         w.WriteEndDocument();
@@ -219,8 +219,8 @@ namespace CommonService
         public WebReferenceUuiaBrinotia.CountResponse getUserCount()
         {
             WebReferenceUuiaBrinotia.uuia MyUuiaServices = new WebReferenceUuiaBrinotia.uuia();
-            WebReferenceUuiaBrinotia.CountResponse contResponse = MyUuiaServices.getUserCount();
-            return contResponse;
+            WebReferenceUuiaBrinotia.CountResponse countResponse = MyUuiaServices.getUserCount();
+            return countResponse;
         }
 
         /// <summary>
