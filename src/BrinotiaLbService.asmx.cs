@@ -22,7 +22,7 @@ namespace CommonService
 
         private static readonly object TraceLock = new object();
 
-        public string Of_GetInteFaceTable() {
+        public string Of_GetInterfaceTable() {
             string tables = DefaultInterfaceTables;
             Brinotia.BELTENORDac.DBExcuter excuter = new Brinotia.BELTENORDac.DBExcuter();
             try {
@@ -254,7 +254,7 @@ namespace CommonService
 
         [System.Web.Services.WebMethodAttribute(Description="取一张表的主键")]
         public int Of_GetTablePK(string table, int count) {
-            string tables = Of_GetInteFaceTable();
+            string tables = Of_GetInterfaceTable();
             tables = tables.ToLower();
             if (!(tables.IndexOf(table.ToLower() + ",") > 0)) {
                 return -1;
@@ -271,7 +271,7 @@ namespace CommonService
 
         [System.Web.Services.WebMethodAttribute(Description="鲁班接口通用函数")]
         public BrinotiaLb_return_info Of_BrinotiaLbDataOper(Lbinterface_info info) {
-            string tables = Of_GetInteFaceTable();
+            string tables = Of_GetInterfaceTable();
             tables = tables.ToLower();
             BrinotiaLb_return_info result = new BrinotiaLb_return_info();
             result.Succeed = "1";
