@@ -1169,8 +1169,8 @@ namespace CommonService
                 string strSQL;
                 string strCode;
                 string string_makeSql;
-                string string1;
-                string string2;
+                string msgSQL;
+                string detailSQL;
                 bool success;
 
                 DBExcuter dbExcuter = new DBExcuter();
@@ -1207,20 +1207,20 @@ namespace CommonService
 
                 string_makeSql = "insert into remind_msg(code,to_dt,title,descript,acco_no,key_id1,ocode,url,insert_flg) values({0},{1},{2},{3},{4},{5},{6},{7},{8})";
 
-                string1 = string.Format(string_makeSql, NG.Data.DB.DbConvert.ToSqlString(strCode), NG.Data.DB.DbConvert.ToSqlDateTime(remindMsgEntity.To_dt),
+                msgSQL = string.Format(string_makeSql, NG.Data.DB.DbConvert.ToSqlString(strCode), NG.Data.DB.DbConvert.ToSqlDateTime(remindMsgEntity.To_dt),
                     NG.Data.DB.DbConvert.ToSqlString(remindMsgEntity.Title), NG.Data.DB.DbConvert.ToSqlString(remindMsgEntity.Descript),
                     NG.Data.DB.DbConvert.ToSqlString(remindMsgEntity.Acco_no), NG.Data.DB.DbConvert.ToSqlString(remindMsgEntity.Bill_code),
                     NG.Data.DB.DbConvert.ToSqlString(remindMsgEntity.Ocode), NG.Data.DB.DbConvert.ToSqlString(remindMsgEntity.Url),
                     NG.Data.DB.DbConvert.ToSqlString(@"Outersys"));
                 
                 string_makeSql = @"insert into remind_msg_d(code,read_flag,userid,ocode)values({0},{1},{2},{3})";
-                string2 = string.Format(string_makeSql, NG.Data.DB.DbConvert.ToSqlString(strCode), read, 
+                detailSQL = string.Format(string_makeSql, NG.Data.DB.DbConvert.ToSqlString(strCode), read, 
                     NG.Data.DB.DbConvert.ToSqlString("othersys"), NG.Data.DB.DbConvert.ToSqlString(remindMsgEntity.Ocode));
                 
-                strSQL = string1;
-                if (!string.IsNullOrEmpty(string2))
+                strSQL = msgSQL;
+                if (!string.IsNullOrEmpty(detailSQL))
                 {
-                    strSQL = "begin "+string1 + "; " + string2+"; end;";
+                    strSQL = "begin "+msgSQL + "; " + detailSQL+"; end;";
                 }
                
                 success = dbExcuter.UpdateSqlData(strSQL);
@@ -1274,11 +1274,11 @@ namespace CommonService
                 else
                 {
                     strSQL = @"delete from remind_msg where  insert_flg = 'Outersys' and code = '" + SqlText(code) + "'";
-                    string strsql =  @"delete from remind_msg_d where  userid = 'othersys' and  code = '" + SqlText(code) + "'";
+                    string detailSQL =  @"delete from remind_msg_d where  userid = 'othersys' and  code = '" + SqlText(code) + "'";
 
-                    if (!string.IsNullOrEmpty(strsql))
+                    if (!string.IsNullOrEmpty(detailSQL))
                     {
-                        strSQL = "begin " + strSQL + "; " + strsql + "; end;"; 
+                        strSQL = "begin " + strSQL + "; " + detailSQL + "; end;"; 
                     }
 
                     success = dbExcuter.UpdateSqlData(strSQL);
@@ -1328,14 +1328,14 @@ namespace CommonService
 
                     #region DataTable数据输出问XML
 
-                    string msg = "c:\\ngpige";
+                    string pigeFolder = "c:\\ngpige";
 
-                    if (!Directory.Exists(msg))
+                    if (!Directory.Exists(pigeFolder))
                     {
-                        Directory.CreateDirectory(msg);
+                        Directory.CreateDirectory(pigeFolder);
                     }
 
-                    string p = msg + "\\" + "pigebill.xml";
+                    string p = pigeFolder + "\\" + "pigebill.xml";
 
                     FileStream fs = new FileStream(p, FileMode.OpenOrCreate);
                     XmlTextWriter xwt = new XmlTextWriter(fs, Encoding.Unicode);
@@ -1350,33 +1350,33 @@ namespace CommonService
                     #endregion
 
                     #region 读取附件放入文件夹制作pigebillattash.xml
-                    DataTable dt_attashcode;
+                    DataTable dt_attachcode;
 
 
 
-                    string str_attashcode = "select * from asr_info  where bill_code = '" + SqlText(code) + "'";
-                    dt_attashcode = db.GetSqlData(str_attashcode);
-                    if (dt_attashcode == null)
+                    string str_attachcode = "select * from asr_info  where bill_code = '" + SqlText(code) + "'";
+                    dt_attachcode = db.GetSqlData(str_attachcode);
+                    if (dt_attachcode == null)
                         return "0";
-                    string attashcode;
-                    for (int i = 0; i < dt_attashcode.Rows.Count; i++)
+                    string attachcode;
+                    for (int i = 0; i < dt_attachcode.Rows.Count; i++)
                     {
-                        DataRow dr_attashcode = dt_attashcode.Rows[i];
-                        attashcode = Convert.ToString(dr_attashcode["attachcode"]);
-                        if (!string.IsNullOrEmpty(attashcode))
+                        DataRow dr_attachcode = dt_attachcode.Rows[i];
+                        attachcode = Convert.ToString(dr_attachcode["attachcode"]);
+                        if (!string.IsNullOrEmpty(attachcode))
                         {
-                            string File_a = msg;
-                            string str_filename = "select doc_filename from attach where code = '" + SqlText(attashcode) +
+                            string File_a = pigeFolder;
+                            string str_filename = "select doc_filename from attach where code = '" + SqlText(attachcode) +
                                                   "'";
                             string str_fileformat =Convert.ToString(db.ExecuteScalar(str_filename));
 
                             File_a = File_a + "\\" + str_fileformat;
-                            if (!IsInsideFolder(msg, File_a))
+                            if (!IsInsideFolder(pigeFolder, File_a))
                                 return "0";
-                            string str_file = "select attach from attach where code = '" + SqlText(attashcode) +
+                            string str_file = "select attach from attach where code = '" + SqlText(attachcode) +
                                               "'";
-                            long attach_lnegh = 0;
-                            if (!db.GetDBFile(str_file, File_a, ref attach_lnegh))
+                            long attach_length = 0;
+                            if (!db.GetDBFile(str_file, File_a, ref attach_length))
                                 return "0";
                         }
                     }
@@ -1386,16 +1386,16 @@ namespace CommonService
                     //打包位置
                     string filename = @"ngpige.zip";
                     //拷贝路径[文件路径且文件夹下有需打包的文件]
-                    db.RARsave(msg, "c:\\", filename);
+                    db.RARsave(pigeFolder, "c:\\", filename);
                     #endregion
 
                     #region 是否存在ngpige文件夹，如果有就删除
 
-                    if (Directory.Exists(msg))
+                    if (Directory.Exists(pigeFolder))
                     {
                         try
                         {
-                            Directory.Delete(msg, true);
+                            Directory.Delete(pigeFolder, true);
                         }
                         catch (Exception Ex)
                         {
@@ -1510,9 +1510,9 @@ namespace CommonService
             string activesql;
             string accurl;
             DataTable dt;
-            string pepole;
-            pepole = getUserByToken(token);
-            strSql = @"select * from (SELECT mail_m.workflow_code as workflow_code,wf_workflow.description as description,wf_workflow.sta_dt as sta_dt,wf_workflow.initiator as   initiator,(select u_name from secuser where logid = wf_workflow.initiator) as u_name, '01##'||mail_m.workflow_code||':'||mail_m.workflow_node_code||':'||mail_m.workflow_nodeele_code as msgaddress  FROM mail_m,        wf_workflow,        wf_workflow_node,        wf_workflow_node_ele left outer join wf_action   on wf_workflow_node_ele.action = wf_action.action_id  WHERE ( mail_m.workflow_code = wf_workflow.workflow_code ) and        ( mail_m.workflow_node_code = wf_workflow_node.workflow_node_code ) and       ( mail_m.workflow_nodeele_code = wf_workflow_node_ele.workflow_nodeele_code ) and      ( mail_m.workflow_node_code = wf_workflow_node_ele.workflow_node_code ) and       ( wf_workflow_node.workflow_code = mail_m.workflow_code ) and      ( mail_m.workflow_code = wf_workflow_node_ele.workflow_code ) and  ( wf_workflow.sta <>2 or (wf_workflow.sta =2 and coalesce(read_flag,0)=0) or wf_workflow.sta is null) and  (( wf_workflow_node_ele.class_no is null or length(wf_workflow_node_ele.class_no) <= 0 )) AND ((function_type=1 and action is null) or coalesce(read_flag,0)=0 ) and  ( ( mail_m.to_emp like '" + SqlText(pepole) + "' ) ) order by wf_workflow_node_ele.rec_dt desc ) t where Rownum<=" + int.Parse(size);
+            string people;
+            people = getUserByToken(token);
+            strSql = @"select * from (SELECT mail_m.workflow_code as workflow_code,wf_workflow.description as description,wf_workflow.sta_dt as sta_dt,wf_workflow.initiator as   initiator,(select u_name from secuser where logid = wf_workflow.initiator) as u_name, '01##'||mail_m.workflow_code||':'||mail_m.workflow_node_code||':'||mail_m.workflow_nodeele_code as msgaddress  FROM mail_m,        wf_workflow,        wf_workflow_node,        wf_workflow_node_ele left outer join wf_action   on wf_workflow_node_ele.action = wf_action.action_id  WHERE ( mail_m.workflow_code = wf_workflow.workflow_code ) and        ( mail_m.workflow_node_code = wf_workflow_node.workflow_node_code ) and       ( mail_m.workflow_nodeele_code = wf_workflow_node_ele.workflow_nodeele_code ) and      ( mail_m.workflow_node_code = wf_workflow_node_ele.workflow_node_code ) and       ( wf_workflow_node.workflow_code = mail_m.workflow_code ) and      ( mail_m.workflow_code = wf_workflow_node_ele.workflow_code ) and  ( wf_workflow.sta <>2 or (wf_workflow.sta =2 and coalesce(read_flag,0)=0) or wf_workflow.sta is null) and  (( wf_workflow_node_ele.class_no is null or length(wf_workflow_node_ele.class_no) <= 0 )) AND ((function_type=1 and action is null) or coalesce(read_flag,0)=0 ) and  ( ( mail_m.to_emp like '" + SqlText(people) + "' ) ) order by wf_workflow_node_ele.rec_dt desc ) t where Rownum<=" + int.Parse(size);
             activesql = "Select info_str  From init Where code='Brinotia_msg_prompt'";
             object temp = dbhelper.ExecuteScalar(activesql);
             if (temp == null || temp.ToString() == "")
@@ -1640,7 +1640,7 @@ namespace CommonService
         public GuidelineData GetGuidelineData(string corpName, string projectId, string indiName, string beginTime, string endTime)
         {
             string strSql = "";
-            string strsql;
+            string orgSql;
             object obj_re;
             GuidelineData GuidelineData_result = new GuidelineData();
             DBExcuter dbhelpernew = new DBExcuter();
@@ -1711,8 +1711,8 @@ namespace CommonService
 
                     if (indiName == "中标项目数" || indiName == "项目责任成本控制情况")
                     {
-                        strsql = "select ocode from fg_orglist where oname='"+SqlText(corpName)+"'";
-                        obj_re = dbhelpernew.ExecuteScalar(strsql);
+                        orgSql = "select ocode from fg_orglist where oname='"+SqlText(corpName)+"'";
+                        obj_re = dbhelpernew.ExecuteScalar(orgSql);
                         if (obj_re == null || obj_re.ToString()=="")
                         {
                             GuidelineData_result.Value = "";
@@ -1729,8 +1729,8 @@ namespace CommonService
                     }
                     else
                     {
-                        strsql = "select org_id from org where org_name='" + SqlText(corpName) + "'";
-                        obj_re = dbhelpernew.ExecuteScalar(strsql);
+                        orgSql = "select org_id from org where org_name='" + SqlText(corpName) + "'";
+                        obj_re = dbhelpernew.ExecuteScalar(orgSql);
                         if (obj_re == null || obj_re.ToString() == "")
                         {
                             GuidelineData_result.Value = "";
@@ -1808,12 +1808,12 @@ namespace CommonService
             string activesql;
             string accurl;
             DataTable dt;
-            string pepole;
-            pepole = getUserByToken(token);
+            string people;
+            people = getUserByToken(token);
 
-            strSql = @"select * from (select code,title,issuance_dt from bg_pub_info_m where (bg_pub_info_m.rec_no like '%" + SqlText(pepole) + @"%' or bg_pub_info_m.info_att='0'"+
+            strSql = @"select * from (select code,title,issuance_dt from bg_pub_info_m where (bg_pub_info_m.rec_no like '%" + SqlText(people) + @"%' or bg_pub_info_m.info_att='0'"+
                      @"or (bg_pub_info_m.info_att='1' "+
-                     @" and bg_pub_info_m.fill='" + SqlText(pepole) + @"' and bg_pub_info_m.issuance_sta='1' and(read_sum<=0 or read_sum is null)))"+
+                     @" and bg_pub_info_m.fill='" + SqlText(people) + @"' and bg_pub_info_m.issuance_sta='1' and(read_sum<=0 or read_sum is null)))"+
                      @"and bg_pub_info_m.issuance_dt  is not null "+
                      @" order by bg_pub_info_m.issuance_dt desc ) t where Rownum<="+int.Parse(size);
             activesql = "Select info_str  From init Where code='Brinotia_msg_prompt'";
