@@ -125,12 +125,12 @@ namespace CommonService
 
             DBExcuter obj = new DBExcuter();
             string sqlstrs = string.Empty;
-            string ex = @"D:\ngpige";
+            string pigeFolder = @"D:\ngpige";
             //1.创建文件夹
-            if (!Directory.Exists(ex))
+            if (!Directory.Exists(pigeFolder))
             {
-                Directory.CreateDirectory(ex);
-                obj.AddDirectorySecurity(ex, "ASPNET", "RCFW");
+                Directory.CreateDirectory(pigeFolder);
+                obj.AddDirectorySecurity(pigeFolder, "ASPNET", "RCFW");
             }
             DataTable ProjectInfo;
 
@@ -156,7 +156,7 @@ namespace CommonService
 
             //3.得到每个副本文件对应的附件文件，并取得到本地
             string dir = @"D:\ngpige\" + userName +"ngpige";
-            if (!BrinotiaBELTENOR.IsInsideFolder(ex, dir))
+            if (!BrinotiaBELTENOR.IsInsideFolder(pigeFolder, dir))
             {
                 re.Success = 0;
                 re.Errcode = "1";
@@ -293,9 +293,9 @@ namespace CommonService
 
                     fs2 = new FileStream(zipFileName, FileMode.Open);
                     br2 = new BinaryReader(fs2, System.Text.Encoding.Unicode);
-                    Byte[] arg1 = br2.ReadBytes((int)fs2.Length);
+                    Byte[] zipData = br2.ReadBytes((int)fs2.Length);
 
-                    CommonService.localhostFileService.BaseResponse ret = fileservice.uploadFile(arg1, zipFileName, "admin",
+                    CommonService.localhostFileService.BaseResponse ret = fileservice.uploadFile(zipData, zipFileName, "admin",
                     "/archive/1@1/2@12/11@27/1@479/5@485", "FTP://archive-ftp.example/archive-ftp/SELMEZO");
                     if (ret.success == "1")
                     {
