@@ -175,7 +175,7 @@ namespace CommonService
         [WebMethod(EnableSession = true, Description = "从数据库读取文件，且保存到Download目录下")]
         public string ReadDocBlobData(InterfaceObj[] interfaceObj)
         {
-            string retVal = "";
+            string sql = "";
             string fileDir = System.Web.HttpContext.Current.Request.PhysicalApplicationPath;
             fileDir += "Download";
             if (!System.IO.Directory.Exists(fileDir)) System.IO.Directory.CreateDirectory(fileDir);
@@ -197,10 +197,10 @@ namespace CommonService
 
                 if (!IsSqlIdentifier(interfaceObj[i].BlobColName) || !IsSqlIdentifier(interfaceObj[i].TableName) || !IsSqlIdentifier(interfaceObj[i].KeyColName)) return "0";
 
-                retVal = "select " + interfaceObj[i].BlobColName + " from " + interfaceObj[i].TableName + " where " + interfaceObj[i].KeyColName + "='" + SqlQuote(interfaceObj[i].KeyValue) + "'";
+                sql = "select " + interfaceObj[i].BlobColName + " from " + interfaceObj[i].TableName + " where " + interfaceObj[i].KeyColName + "='" + SqlQuote(interfaceObj[i].KeyValue) + "'";
 
                 long l_size = 0;
-                if (!rdwFile.GetDBFile(retVal, fileName,ref l_size)) return "0";
+                if (!rdwFile.GetDBFile(sql, fileName,ref l_size)) return "0";
 
                 l_total = l_total + l_size;
             }
@@ -214,7 +214,7 @@ namespace CommonService
         [WebMethod(EnableSession = true, Description = "将上传上的的文档更新到数据库")]
         public string UpdateDocBlobData(InterfaceObj[] interfaceObj)
         {
-            string retVal = "";
+            string sql = "";
             //获得完整路径名
             string fileDir = System.Web.HttpContext.Current.Request.PhysicalApplicationPath;
             fileDir += "Upload\\";
@@ -248,11 +248,11 @@ namespace CommonService
                 br.Close();
                 fileReader.Close();
 
-                retVal = "update " + interfaceObj[i].TableName + " set " + interfaceObj[i].BlobColName + "={0} where " + interfaceObj[i].KeyColName + "='" + SqlQuote(interfaceObj[i].KeyValue) + "'";
+                sql = "update " + interfaceObj[i].TableName + " set " + interfaceObj[i].BlobColName + "={0} where " + interfaceObj[i].KeyColName + "='" + SqlQuote(interfaceObj[i].KeyValue) + "'";
 
                 NGDataParameter param = new NGDataParameter(interfaceObj[i].BlobColName, NGDbType.Binary, fileLength, "");
                 param.Value = fileData;
-                int number = DbHelper.ExecuteNonQuery(dbConnString, retVal, param);
+                int number = DbHelper.ExecuteNonQuery(dbConnString, sql, param);
                 if (number <= 0) return "0";
             }
 
@@ -272,14 +272,14 @@ namespace CommonService
         [WebMethod(EnableSession = false, Description = "删除某文件")]
         public string DelFile(string type, InterfaceObj[] interfaceObj)
         {
-            string retVal = "";
+            string fileName = "";
             string fileDir = System.Web.HttpContext.Current.Request.PhysicalApplicationPath;
             if (type == "1") fileDir += "Upload\\"; else fileDir += "Download\\";            
 
             for (int i = 0; i < interfaceObj.Length; i++)
             {
-                retVal = fileDir + interfaceObj[i].FileName;
-                if (BrinotiaBELTENOR.IsInsideFolder(fileDir, retVal) && System.IO.File.Exists(retVal)) System.IO.File.Delete(retVal);
+                fileName = fileDir + interfaceObj[i].FileName;
+                if (BrinotiaBELTENOR.IsInsideFolder(fileDir, fileName) && System.IO.File.Exists(fileName)) System.IO.File.Delete(fileName);
             }
 
             return "1";
