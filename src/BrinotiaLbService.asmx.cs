@@ -425,7 +425,7 @@ namespace CommonService
             if(interfaceObj.ConnectString == null || interfaceObj.ConnectString == ""){
                 A3.A3Common.CommonUIP.PubConnBuilder builder = new A3.A3Common.CommonUIP.PubConnBuilder ();
                 String dbprefixName = A3.A3Common.CommonUIP.DbcntConfigProvider.GetDbPrefixName ();
-                connString = new A3.A3Common.CommonUIP.PubConnBuilder ().GetClientDbConnectStr (builder.GetDefaultConnectionString(), interfaceObj.DBCode, dbprefixName);
+                connString = builder.GetClientDbConnectStr (builder.GetDefaultConnectionString(), interfaceObj.DBCode, dbprefixName);
             }else{
                 connString = interfaceObj.ConnectString;
             }
