@@ -1495,8 +1495,8 @@ namespace CommonService
         public BaseReturn contractEffective(Cnt_suggestionDataEntity cnt_suggestion)
         {
             BaseReturn baseReturn;
-            Cnt_suggestionDac Cnt_suggestionDac = new Cnt_suggestionDac();
-            baseReturn = Cnt_suggestionDac.contractEffective(cnt_suggestion);
+            Cnt_suggestionDac cntSugg = new Cnt_suggestionDac();
+            baseReturn = cntSugg.contractEffective(cnt_suggestion);
             return baseReturn;
         }
         #endregion
