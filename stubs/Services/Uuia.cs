@@ -46,22 +46,22 @@ namespace Stubs
     [WebService(Namespace = "http://uuia.example/")]
     public class Uuia : WebService
     {
-        private class User
+        private class StoredUser
         {
             public UserBean Bean;
             public DateTime Changed;
         }
 
-        private static readonly List<User> Users = new List<User>();
+        private static readonly List<StoredUser> Users = new List<StoredUser>();
 
-        private static readonly Dictionary<string, User> Tokens = new Dictionary<string, User>();
+        private static readonly Dictionary<string, StoredUser> Tokens = new Dictionary<string, StoredUser>();
 
         private static T Refuse<T>(string errcode, string message) where T : BaseResponse, new()
         {
             return new T { success = "0", errcode = errcode, message = message };
         }
 
-        private static User Find(string id)
+        private static StoredUser Find(string id)
         {
             return Users.FirstOrDefault(u => u.Bean.id == id);
         }
@@ -71,7 +71,7 @@ namespace Stubs
         {
             lock (Users)
             {
-                User user = Users.FirstOrDefault(u => u.Bean.account == name);
+                StoredUser user = Users.FirstOrDefault(u => u.Bean.account == name);
                 if (user == null || user.Bean.password != passwd)
                 {
                     return Refuse<TokenResponse>("101", "帐号或密码错误");
@@ -96,7 +96,7 @@ namespace Stubs
                     return Refuse<UserResponse>("201", "帐号为空或已存在");
                 }
                 user.id = Guid.NewGuid().ToString("N");
-                Users.Add(new User { Bean = user, Changed = DateTime.Now });
+                Users.Add(new StoredUser { Bean = user, Changed = DateTime.Now });
                 return new UserResponse { user = user };
             }
         }
@@ -106,7 +106,7 @@ namespace Stubs
         {
             lock (Users)
             {
-                User user = Find(id);
+                StoredUser user = Find(id);
                 return user == null ? Refuse<UserResponse>("301", "用户不存在") : new UserResponse { user = user.Bean };
             }
         }
@@ -116,7 +116,7 @@ namespace Stubs
         {
             lock (Users)
             {
-                User user;
+                StoredUser user;
                 return token != null && Tokens.TryGetValue(token, out user) ? new UserResponse { user = user.Bean } : Refuse<UserResponse>("302", "令牌无效");
             }
         }
@@ -153,7 +153,7 @@ namespace Stubs
         {
             lock (Users)
             {
-                User known = Find(user.id);
+                StoredUser known = Find(user.id);
                 if (known == null)
                 {
                     return Refuse<BaseResponse>("301", "用户不存在");
@@ -180,7 +180,7 @@ namespace Stubs
         {
             lock (Users)
             {
-                User user = Find(id);
+                StoredUser user = Find(id);
                 if (user == null)
                 {
                     return Refuse<BaseResponse>("301", "用户不存在");
