@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Web;
 using System.Web.Services;
 using System.IO;
-using System.Configuration;
+using System.Data.Common;
 using System.Data.SqlClient;
 using NG.Data.DB;
 using Psoft.CommonDac;
@@ -78,15 +78,22 @@ namespace CommonService
         }
 
         /// <summary>
-        /// 连接串是否为Web.config中配置的连接串
+        /// 连接串是否为平台某帐套的连接串(默认连接串的服务器与用户, 键的次序与大小写不论)
         /// </summary>
         private static bool IsConfiguredConnection(string connString)
         {
-            foreach (ConnectionStringSettings settings in ConfigurationManager.ConnectionStrings)
+            try
             {
-                if (settings.ConnectionString == connString) return true;
+                DbConnectionStringBuilder given = new DbConnectionStringBuilder { ConnectionString = connString };
+                object database;
+                given.TryGetValue("Database", out database);
+                PubConnBuilder builder = new PubConnBuilder();
+                return given.EquivalentTo(new DbConnectionStringBuilder { ConnectionString = builder.GetClientDbConnectStr(builder.GetDefaultConnectionString(), Convert.ToString(database), DbcntConfigProvider.GetDbPrefixName()) });
             }
-            return false;
+            catch (ArgumentException)
+            {
+                return false;
+            }
         }
 
         [WebMethod(EnableSession = false, Description = "取数据")]

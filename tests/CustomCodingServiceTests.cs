@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Xunit;
@@ -13,13 +12,6 @@ namespace CommonService.Tests
         private const string Rule = @"delete from barcode_rule where rule_code = @p0; delete from barcode_rule_field where rule_code = @p0; delete from barcode_biz_rule where biz_type = @p1;
             insert into barcode_rule values (@p0, @p2); insert into barcode_rule_field values (@p0, 1, 'item', @p3), (@p0, 2, 'lot', @p4);
             insert into barcode_biz_rule values (@p1, 'Create', @p0), (@p1, 'Confirm', @p0)";
-
-        /// <summary>Prepares an account database as the platform has it.</summary>
-        private static void Account(string database)
-        {
-            Sql("create database if not exists " + database);
-            SqlOn(database, File.ReadAllText(Path.Combine(Var, "..", "stubs", "platform.sql")));
-        }
 
         public CustomCodingServiceTests()
         {

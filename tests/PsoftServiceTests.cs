@@ -77,11 +77,16 @@ namespace CommonService.Tests
             object[] c6 = { "as_connectstring", db, "as_bustype", "TPS", "smstel", "1", "smsuser", "wang", "smscontent", "审批", "smstouser", "li", "smstotel", "2", "subtime", "2026-12-01" };
             Assert.Equal("1", Call(Page, "Update_C6_SMS", c6).Value);
             Assert.Equal("审批", Sql("select content from c6_sms where bustype = 'TPS' and touser = 'li' and totel = '2'"));
+            // another account of the platform, its keys in another order
+            Account("ng0002");
+            SqlOn("ng0002", "delete from m3_sms where bustype = 'TPS'");
+            Assert.Equal("1", Call(Page, "Update_M3_SMS", "as_connectstring", "database=ng0002;Server=127.0.0.1;User ID=ng;Password=ng;Port=3306", "as_bustype", "TPS", "as_send", "zhao", "as_receiver", "li", "as_context", "出差", "as_func", "1", "as_mobileno", "13900000000").Value);
+            Assert.Equal("出差", SqlOn("ng0002", "select context from m3_sms where bustype = 'TPS' and sender = 'zhao'"));
 
             const string refused = "Server=127.0.0.1;Port=1;User ID=ng;Password=ng;Database=ng0001";
             Assert.Equal("0", Call(Page, "Update_M3_SMS", "as_connectstring", refused, "as_bustype", "TPS", "as_send", "", "as_receiver", "", "as_context", "", "as_func", "", "as_mobileno", "").Value);
             c6[1] = refused;
-            // a connection string that Web.config does not hold is not tried
+            // a connection string on other servers or credentials than the accounts' is not tried
             Assert.Equal("0", Call(Page, "Update_C6_SMS", c6).Value);
         }
 

@@ -60,6 +60,13 @@ namespace CommonService.Tests
             return SqlOn("ng0001", sql, values);
         }
 
+        /// <summary>Prepares an account database as the platform has it.</summary>
+        public static void Account(string database)
+        {
+            Sql("create database if not exists " + database);
+            SqlOn(database, File.ReadAllText(Path.Combine(Var, "..", "stubs", "platform.sql")));
+        }
+
         public static object SqlOn(string database, string sql, params object[] values)
         {
             using (MySqlConnection connection = new MySqlConnection("Server=127.0.0.1;Port=3306;User ID=ng;Password=ng;Database=" + database))
