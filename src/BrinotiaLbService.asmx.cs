@@ -336,7 +336,7 @@ namespace CommonService
                 parameter = null;
             }
             parameters.Add(new NG.Data.DB.NGDataParameter("p" + parameters.Count, parameter));
-            return "@p" + (parameters.Count - 1);
+            return "{" + (parameters.Count - 1) + "}";
         }
 
         public void Of_SetTraceFile(string opertype, string sql, string Succeedstatus, string errmsg) {

@@ -62,7 +62,7 @@ namespace CommonService.Tests
 
             string written = File.ReadAllText(trace).Substring(before);
             Assert.Contains("增加数据接口函数Of_AddData", written);
-            Assert.Contains("执行语句:update  PLb_mapped_wbs set name=@p0 where id=@p1;", written);
+            Assert.Contains("执行语句:update  PLb_mapped_wbs set name={0} where id={1};", written);
             Assert.Contains("删除数据接口函数Of_DeleteData", written);
             Assert.Contains("查询数据接口函数Of_GetData", written);
         }

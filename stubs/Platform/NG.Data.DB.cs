@@ -120,9 +120,9 @@ namespace NG.Data.DB
                     command.CommandType = CommandType.StoredProcedure;
                 }
                 parameters = parameters ?? new NGDataParameter[0];
-                if (parameters.Length > 0)
+                for (int i = 0; i < parameters.Length; i++)
                 {
-                    command.CommandText = command.CommandText.Replace("{0}", "@" + parameters[0].ParameterName);
+                    command.CommandText = command.CommandText.Replace("{" + i + "}", "@" + parameters[i].ParameterName);
                 }
                 foreach (NGDataParameter parameter in parameters)
                 {
